@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using MmgGameApi.MmgBase;
-using MmgContentMgr;
 
 namespace ColorBallXna
 {
@@ -413,7 +412,7 @@ namespace ColorBallXna
                                     {
                                         if (gpuiBall.thrownBy != playerOneIdx &&
                                             gpuiBall.thrownBy != PlayerIndex.Four &&
-                                            ContainsBuffer(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, cursorP1X, cursorP1Y, BALL_WIDTH, BALL_HEIGHT))
+                                            SquareCheck(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, cursorP1X, cursorP1Y, BALL_WIDTH, BALL_HEIGHT))
                                         {
                                             // A ball heading right is sent somewhere left, between
                                             // 91 and 269. A ball heading left is sent right,
@@ -440,7 +439,7 @@ namespace ColorBallXna
                                         if (!hit &&
                                             gpuiBall.thrownBy != playerTwoIdx &&
                                             gpuiBall.thrownBy != PlayerIndex.Four &&
-                                            ContainsBuffer(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, cursorP2X, cursorP2Y, BALL_WIDTH, BALL_HEIGHT))
+                                            SquareCheck(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, cursorP2X, cursorP2Y, BALL_WIDTH, BALL_HEIGHT))
                                         {
                                             if (gpuiBall.ballDirection >= 270 && gpuiBall.ballDirection < 360 ||
                                                 (gpuiBall.ballDirection >= 0 && gpuiBall.ballDirection <= 90))
@@ -875,7 +874,7 @@ namespace ColorBallXna
             {
                 if (rightBallP1 != null)
                 {
-                    if (ContainsBuffer(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, rightBallP1.ballImg.GetPosition().GetX(), rightBallP1.ballImg.GetPosition().GetY(), BALL_WIDTH, BALL_HEIGHT))
+                    if (SquareCheck(gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, rightBallP1.ballImg.GetPosition().GetX(), rightBallP1.ballImg.GetPosition().GetY(), BALL_WIDTH, BALL_HEIGHT))
                     {
                         if (
                             rightBallP1.ballColor == leftBallP1.ballColor ||

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using MmgGameApi.MmgBase;
 
@@ -87,7 +86,7 @@ namespace ColorBallXna
 			if ( gpuiBall.Equals( leftBallP2 ) && rightBallP2 != null ) {
 				// Only the left ball's half-width is passed as the buffer, so the check is not
 				// symmetric between the two balls.
-				if ( ContainsBuffer( gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, rightBallP2.ballImg.GetPosition().GetX(), rightBallP2.ballImg.GetPosition().GetY(), BALL_WIDTH, BALL_HEIGHT ) ) {
+				if ( SquareCheck( gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(), BALL_HALF_WIDTH, rightBallP2.ballImg.GetPosition().GetX(), rightBallP2.ballImg.GetPosition().GetY(), BALL_WIDTH, BALL_HEIGHT ) ) {
 					// Any pair containing a secondary or special ball counts as bad even when the
 					// colours differ, so only two different primaries can ever mix.
 					if ( rightBallP2.ballColor == leftBallP2.ballColor || rightBallP2.ballType == BallType.secondary || leftBallP2.ballType == BallType.secondary || rightBallP2.ballType == BallType.special || leftBallP2.ballType == BallType.special ) {

@@ -748,6 +748,153 @@ namespace ColorBallXna
             }
         }
 
+        /// <summary>
+        /// Sets a round up for level lv and starts it: the level's specs, the clock (the level's
+        /// time plus TIME_HANDICAP, or five or ten minutes for two players), the scores and the
+        /// bonus-ball counters, the balls on the field, the board and the first set in the
+        /// thrower.
+        /// </summary>
+        private void PrepBalls(int lv)
+        {
+            currentLevelSpecs = gl.levels[lv];
+
+            if (gameType == GameType.twoPlayer5)
+                gameLiveTime = 5 * 60;
+            else if (gameType == GameType.twoPlayer10)
+                gameLiveTime = 10 * 60;
+            else
+                gameLiveTime = currentLevelSpecs.levelTime + TIME_HANDICAP;
+            gameStartTime = DateTime.Now.Ticks;
+            gameTotalTime = 0;
+            gameTotalTimeLast = 0;
+            gameLeftTime = gameLiveTime;
+            secondHasPassed = false;
+            frameCount = 0;
+            goalSwitchTimeCount = 1;
+
+            topGoalsMade = 0;
+            bottomGoalsMade = 0;
+            deathBallCount = 0;
+            oneStarCount = 0;
+            twoStarCount = 0;
+            threeStarCount = 0;
+
+            leftBallP1 = null;
+            rightBallP1 = null;
+            leftBallP2 = null;
+            rightBallP2 = null;
+            gamePlayScreen.RemoveObj(freezeP1);
+            gamePlayScreen.RemoveObj(freezeP2);
+            gameStatsGroup.Remove(pauseBanner);
+
+            // Balls start anywhere on the field, BALL_PADDING clear of the goals and the walls.
+            activeBalls.Clear();
+            activeBallsArray.Clear();
+            int count = Math.Min(cbh.GenRandom(currentLevelSpecs.startBallsMin, currentLevelSpecs.startBallsMax), currentLevelSpecs.maxBalls);
+            for (int i = 0; i < count; i++)
+            {
+                Ball b = NewBall(currentLevelSpecs.ballType);
+                b.ballDirection = cbh.GenRandom(0, 359);
+                b.ballImg.SetPosition(new MmgVector2(
+                    cbh.GenRandom(GAME_LEFT + GOAL_WIDTH + BALL_PADDING, GAME_LEFT + WIDTH - GOAL_WIDTH - BALL_PADDING),
+                    cbh.GenRandom(GAME_TOP + BALL_PADDING, GAME_TOP + HEIGHT - BALL_PADDING)));
+                activeBallsArray.Add(b);
+                activeBalls.Add(b.ballImg);
+            }
+            if (!gamePlayScreen.GetObjects().GetContainer().Contains(activeBalls))
+                gamePlayScreen.AddObj(activeBalls);
+            if (!gamePlayScreen.GetObjects().GetContainer().Contains(newBalls))
+                gamePlayScreen.AddObj(newBalls);
+
+            PrepBoard();
+
+            // A set leaves the thrower every ballCreationTime seconds: its balls move out by
+            // newBallDistPerSec each second until they are NEW_BALL_DIST clear of the centre.
+            newBallMin = currentLevelSpecs.ballCreationCountMin;
+            newBallMax = currentLevelSpecs.ballCreationCountMax;
+            newBallDistPerSec = (float)(NEW_BALL_DIST + BALL_HALF_WIDTH) / currentLevelSpecs.ballCreationTime;
+            newBallOn = true;
+            PrepNewBalls();
+
+            startGame.Fire();
+            gameStart = true;
+        }
+
+        /// <summary>
+        /// Fills the thrower's four places, a quarter turn apart, with the next set: the level's
+        /// creation count of its new ball type, as many as maxBalls leaves room for. Now and then
+        /// a star ball, or in two-player games a skull, takes a place while its MAX_*_COUNT cap
+        /// allows.
+        /// </summary>
+        private void PrepNewBalls()
+        {
+            newBallsReady = false;
+            newBalls.Clear();
+            newBallsArray.Clear();
+            int count = Math.Min(Math.Min(cbh.GenRandom(newBallMin, newBallMax), 4), currentLevelSpecs.maxBalls - activeBallsArray.Count);
+            for (int i = 0; i < count; i++)
+            {
+                Ball b;
+                int special = cbh.GenRandom(0, 24);
+                if (special == 0 && deathBallCount < MAX_DEATH_BALL_COUNT && (gameType == GameType.twoPlayer5 || gameType == GameType.twoPlayer10))
+                {
+                    b = new Ball((MmgBmp)deathBall.Clone(), BallType.special, currentLevelSpecs.ballSpeed, BallColor.skull, 0, BallRotation.cw, false);
+                    deathBallCount++;
+                }
+                else if (special == 1 && oneStarCount < MAX_ONE_STAR_BALL_COUNT)
+                {
+                    b = new Ball((MmgBmp)star1Ball.Clone(), BallType.special, currentLevelSpecs.ballSpeed, BallColor.star1, 0, BallRotation.cw, false);
+                    oneStarCount++;
+                }
+                else if (special == 2 && twoStarCount < MAX_TWO_STAR_BALL_COUNT)
+                {
+                    b = new Ball((MmgBmp)star2Ball.Clone(), BallType.special, currentLevelSpecs.ballSpeed, BallColor.star2, 0, BallRotation.cw, false);
+                    twoStarCount++;
+                }
+                else if (special == 3 && threeStarCount < MAX_THREE_STAR_BALL_COUNT)
+                {
+                    b = new Ball((MmgBmp)star3Ball.Clone(), BallType.special, currentLevelSpecs.ballSpeed, BallColor.star3, 0, BallRotation.cw, false);
+                    threeStarCount++;
+                }
+                else
+                {
+                    b = NewBall(currentLevelSpecs.newBallType);
+                }
+                b.ballImg.SetOrigin(new MmgVector2(BALL_ORIG_HALF_WIDTH, BALL_ORIG_HALF_HEIGHT));
+                b.ballImg.SetPosition(new MmgVector2(GAME_LEFT + (WIDTH / 2), GAME_TOP + (HEIGHT / 2)));
+                b.ballImg.SetRotation(ballThrowerImg.GetRotation() + NINTY_DEG_IN_RAD * i + NINTY_DEG_IN_RAD);
+                newBallsArray.Add(b);
+                newBalls.Add(b.ballImg);
+            }
+            newBallsReady = true;
+        }
+
+        /// <summary>
+        /// A ball of a random colour of the given type, at the level's speed, centred on its
+        /// position.
+        /// </summary>
+        private Ball NewBall(BallType type)
+        {
+            BallColor c = cbh.GenRandomBallColor(type);
+            MmgBmp img;
+            if (c == BallColor.red)
+                img = redBall;
+            else if (c == BallColor.blue)
+                img = blueBall;
+            else if (c == BallColor.yellow)
+                img = yellowBall;
+            else if (c == BallColor.orange)
+                img = orangeBall;
+            else if (c == BallColor.green)
+                img = greenBall;
+            else
+                img = purpleBall;
+            img = (MmgBmp)img.Clone();
+            img.SetOrigin(new MmgVector2(BALL_ORIG_HALF_WIDTH, BALL_ORIG_HALF_HEIGHT));
+            return new Ball(img, c == BallColor.red || c == BallColor.blue || c == BallColor.yellow ? BallType.primary : BallType.secondary,
+                currentLevelSpecs.ballSpeed, c, 0, BallRotation.cw, false);
+        }
+
 
     }
 }

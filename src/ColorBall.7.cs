@@ -12,13 +12,11 @@ using Microsoft.Xna.Framework.Media;
 
 using MmgGameApi;
 using MmgGameApi.MmgBase;
-using MmgGameApi.MmgBase.MmgFsm;
-using MmgGameApi.MmgBase.MmgFsm.Big;
 
 using Microsoft.Xna.Framework.Storage;
 
 
-using Color = Microsoft.Xna.Framework.Graphics.Color;
+using Color = Microsoft.Xna.Framework.Color;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using Buttons = Microsoft.Xna.Framework.Input.Buttons;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
@@ -243,6 +241,19 @@ namespace ColorBallXna
             }
         }
         
+
+        /// <summary>
+        /// Shows pause or play, sound on or off and music on or off as the flags stand.
+        /// </summary>
+        private void UpdateHudButtons()
+        {
+            pause.SetIsVisible(!inGamePause);
+            play.SetIsVisible(inGamePause);
+            soundFxOnImg.SetIsVisible(soundOn);
+            soundFxOffImg.SetIsVisible(!soundOn);
+            musicOnImg.SetIsVisible(musicOn);
+            musicOffImg.SetIsVisible(!musicOn);
+        }
 
         private void ToggleFullScreenMode()
         {

@@ -22,17 +22,12 @@ using MmgGameApi;
 
 using MmgGameApi.MmgBase;
 
-using MmgGameApi.MmgMedia;
-
-using MmgGameApi.MmgData;
-
-using MmgGameApi.MmgDraw;
-
-using MmgGameApi.MmgEvent;
 
 
 
-using ColorBallXna.Resx;
+
+
+
 
 
 
@@ -1419,7 +1414,7 @@ namespace ColorBallXna
 
                         //Is the Click inside it, and drop the ball we're holding and take this one
 
-                        if (ContainsBuffer(cursorP1X, cursorP1Y, BALL_HALF_WIDTH,
+                        if (SquareCheck(cursorP1X, cursorP1Y, BALL_HALF_WIDTH,
 
                                            gpuiBall.ballImg.GetPosition().GetX(),
 

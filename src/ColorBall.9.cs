@@ -11,13 +11,6 @@ namespace ColorBallXna
     public partial class ColorBall : Microsoft.Xna.Framework.Game
     {
         // -----------------------------------------------------------------------------
-        // data members
-        private bool leftButtonP1;
-        private bool rightButtonP1;
-        private bool leftButtonP2;
-        private bool rightButtonP2;
-
-        // -----------------------------------------------------------------------------
         // methods
         // -----------------------------------------------------------------------------
         // ***************************** Player 2 Controls ****************************
@@ -41,7 +34,7 @@ namespace ColorBallXna
                         // The cursor point or the point offset by BALL_HALF_WIDTH must touch the
                         // ball's rectangle, so the hit area reaches about half a ball beyond the
                         // image.
-                        if (ContainsBuffer(cursorP2X, cursorP2Y, BALL_HALF_WIDTH,
+                        if (SquareCheck(cursorP2X, cursorP2Y, BALL_HALF_WIDTH,
                                 gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(),
                                 gpuiBall.ballImg.GetWidth(), gpuiBall.ballImg.GetHeight()) == false)
                         {
@@ -289,7 +282,7 @@ namespace ColorBallXna
                     {
                         gpuiBall = (Ball)activeBallsArray[gpui];
                         if (gpuiBall.ballSelected == false && gpuiBall.ballFrozen == false &&
-                            ContainsBuffer(cursorP1X, cursorP1Y, BALL_HALF_WIDTH,
+                            SquareCheck(cursorP1X, cursorP1Y, BALL_HALF_WIDTH,
                                 gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(),
                                 gpuiBall.ballImg.GetWidth(), gpuiBall.ballImg.GetHeight()))
                         {
@@ -339,7 +332,7 @@ namespace ColorBallXna
                     {
                         gpuiBall = (Ball)activeBallsArray[gpui];
                         if (gpuiBall.ballSelected == false && gpuiBall.ballFrozen == false && 
-                            ContainsBuffer(cursorP2X, cursorP2Y, BALL_HALF_WIDTH,
+                            SquareCheck(cursorP2X, cursorP2Y, BALL_HALF_WIDTH,
                                 gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(),
                                 gpuiBall.ballImg.GetWidth(), gpuiBall.ballImg.GetHeight()))
                         {

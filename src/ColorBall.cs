@@ -939,6 +939,16 @@ namespace ColorBallXna
 
         }
 
+        /// <summary>
+        /// The scale the bitmaps are built with: the factor ScaleValue multiplies by, on both axes.
+        /// A new vector each call, so a bitmap can change its own scaling.
+        /// </summary>
+        private MmgVector2 GetGlobalScale()
+        {
+            float s = ScaleValue(1.0f);
+            return new MmgVector2(s, s);
+        }
+
         #endregion
     }
 }
