@@ -241,7 +241,7 @@ namespace ColorBallXna
                                 // whole degree.
                                 if (angle >= 90 && angle < 180)
                                 {
-                                    angle = 0 + (angle - 90);
+                                    angle = 90 - (angle - 90);
                                 }
                                 else if (angle >= 180 && angle <= 270)
                                 {

@@ -700,7 +700,7 @@ namespace ColorBallXna
                 // shows as "005".
                 if (currentLevel + 1 < 10)
                     gameLevelText.SetText("00" + (currentLevel + 1));
-                else if (currentLevel + 1 > 10 && currentLevel + 1 < 100)
+                else if (currentLevel + 1 >= 10 && currentLevel + 1 < 100)
                     gameLevelText.SetText("0" + (currentLevel + 1));
                 else
                     gameLevelText.SetText("" + (currentLevel + 1));

@@ -342,7 +342,7 @@ namespace ColorBallXna
                 y = startY + yin + yinc;
                 f = new MmgFont(arialRegular, s, new MmgVector2(x, y), MmgColor.GetWhite());
                 gameDetailsScreen.AddObj(f);
-                s = "Combinging";
+                s = "Combining";
                 x = startX + xin + ScaleValue(280);
                 y = startY + yin + yinc;
                 f = new MmgFont(arialRegular, s, new MmgVector2(x, y), MmgColor.GetWhite());
@@ -458,7 +458,7 @@ namespace ColorBallXna
                 tripleBallUnlocked = true;
                 // The save is written as soon as the unlock is granted, so the unlock is kept even
                 // if the game closes from this screen.
-                SetSavedLevel(savedLevel, tripleBallUnlocked, false);
+                SetSavedLevel(savedLevel, tripleBallUnlocked, true);
                 MmgHelper.CenterHorAndVert(win1);
                 onePlayerWinScreen.AddObj(win1);
             }

@@ -128,15 +128,13 @@ namespace ColorBallXna
         }
 
         /// <summary>
-        /// Same acceleration scheme as ProcessKpadLeft, but driven by the d-pad. The button is
-        /// always read from playerOneIdx, whatever value p has. Only the cursor it moves depends on
-        /// p.
+        /// Same acceleration scheme as ProcessKpadLeft, but driven by player p's d-pad.
         /// </summary>
         private void ProcessDpadLeft(PlayerIndex p)
 
         {
 
-            if (GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadLeft))
+            if (GamePad.GetState(p).IsButtonDown(Buttons.DPadLeft))
 
             {
 
@@ -280,14 +278,13 @@ namespace ColorBallXna
         }
 
         /// <summary>
-        /// Mirror of ProcessDpadLeft for DPadRight. It also reads playerOneIdx's pad regardless of
-        /// p.
+        /// Mirror of ProcessDpadLeft for DPadRight.
         /// </summary>
         private void ProcessDpadRight(PlayerIndex p)
 
         {
 
-            if (GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadRight))
+            if (GamePad.GetState(p).IsButtonDown(Buttons.DPadRight))
 
             {
 
@@ -1098,8 +1095,7 @@ namespace ColorBallXna
 
             }
 
-            // F1–F4 reassign both players' control schemes. F3 and F4 do not change
-            // playerOneGameInputMethod.
+            // F1–F4 reassign both players' control schemes, in the menus and in play.
             KeyboardState kS = Keyboard.GetState();
 
             //Input Redirects
@@ -1138,6 +1134,8 @@ namespace ColorBallXna
 
                 playerOneControl = GameControls.gamepad;
 
+                playerOneGameInputMethod = ProcessGameScreenInputGamepadP1;
+
                 playerTwoControl = GameControls.mouse;
 
                 playerTwoGameInputMethod = ProcessGameScreenInputMouseP2;
@@ -1150,7 +1148,11 @@ namespace ColorBallXna
 
                 playerOneControl = GameControls.gamepad;
 
+                playerOneGameInputMethod = ProcessGameScreenInputGamepadP1;
+
                 playerTwoControl = GameControls.gamepad;
+
+                playerTwoGameInputMethod = ProcessGameScreenInputGamepadP2;
 
             }
 

@@ -429,10 +429,6 @@ namespace ColorBallXna
                     }
                 }
             }
-            else if (p == playerTwoIdx)
-            {
-                return;
-            }
             HalfScaleOff(); HalfOffsetOff();
         }
         /// <summary>
@@ -520,7 +516,7 @@ namespace ColorBallXna
             ProcessKpadDownRight(playerOneIdx);
             ProcessKpadUpLeft(playerOneIdx);
             ProcessKpadUp(playerOneIdx);
-            ProcessKpadRight(playerOneIdx);
+            ProcessKpadUpRight(playerOneIdx);
             ProcessKpadLeft(playerOneIdx);
             ProcessKpadRight(playerOneIdx);
             // The cursor is clamped before the on-screen cursor is moved, so it is never drawn
@@ -581,7 +577,7 @@ namespace ColorBallXna
             // handle the Hud Buttons
             if (tmpLeftButtonP1 == true)
             {
-                if (Mouse.GetState().LeftButton == ButtonState.Released) // they let go of left mousebutton
+                if (Keyboard.GetState().IsKeyUp(Keys.Space) && Keyboard.GetState().IsKeyUp(Keys.Enter))
                 {
                     tmpLeftButtonP1 = false;
                     CheckHudButtons(playerOneIdx);
@@ -600,7 +596,7 @@ namespace ColorBallXna
             ProcessDpadDownRight(playerOneIdx);
             ProcessDpadUpLeft(playerOneIdx);
             ProcessDpadUp(playerOneIdx);
-            ProcessDpadRight(playerOneIdx);
+            ProcessDpadUpRight(playerOneIdx);
             ProcessDpadLeft(playerOneIdx);
             ProcessDpadRight(playerOneIdx);
             // Both thumbsticks can move the cursor along with the directional pad in the same

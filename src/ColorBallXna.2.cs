@@ -32,7 +32,7 @@ namespace ColorBallXna
             ProcessKpadDownRight(playerTwoIdx);
             ProcessKpadUpLeft(playerTwoIdx);
             ProcessKpadUp(playerTwoIdx);
-            ProcessKpadRight(playerTwoIdx);
+            ProcessKpadUpRight(playerTwoIdx);
             ProcessKpadLeft(playerTwoIdx);
             ProcessKpadRight(playerTwoIdx);
             // Clamping happens after all direction keys have moved the cursor and before the
@@ -94,7 +94,7 @@ namespace ColorBallXna
             {
                 // The on-screen buttons are checked once, when the button comes up. Clearing the
                 // flag stops a second check on later frames.
-                if (Mouse.GetState().LeftButton == ButtonState.Released)
+                if (Keyboard.GetState().IsKeyUp(Keys.Space) && Keyboard.GetState().IsKeyUp(Keys.Enter))
                 {
                     tmpLeftButtonP2 = false;
                     CheckHudButtons(playerTwoIdx);
@@ -119,7 +119,7 @@ namespace ColorBallXna
             ProcessDpadDownRight(playerTwoIdx);
             ProcessDpadUpLeft(playerTwoIdx);
             ProcessDpadUp(playerTwoIdx);
-            ProcessDpadRight(playerTwoIdx);
+            ProcessDpadUpRight(playerTwoIdx);
             ProcessDpadLeft(playerTwoIdx);
             ProcessDpadRight(playerTwoIdx);
             // The thumbsticks add to any D-pad movement in the same frame. The combined result is

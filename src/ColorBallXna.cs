@@ -426,9 +426,7 @@ namespace ColorBallXna
         //Processes the 'Down'-Button of the D-Pad
         private void ProcessDpadDown(PlayerIndex p)
         {
-            // Reads the gamepad at playerOneIdx whatever p is, while p only chooses which cursor
-            // moves.
-            if (GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadDown))
+            if (GamePad.GetState(p).IsButtonDown(Buttons.DPadDown))
             {
                 // The start time is taken only on the first frame of a hold, so the elapsed time
                 // keeps growing while the button stays down.
@@ -560,10 +558,10 @@ namespace ColorBallXna
         //Processes the 'Down' and 'Right'-Button of the D-Pad 
         private void ProcessDpadDownRight(PlayerIndex p)
         {
-            GamePadState state = GamePad.GetState(playerOneIdx);
+            GamePadState state = GamePad.GetState(p);
             // Both DPadRight and DPadDown must be held. This shares its hold state with the C key
             // in ProcessKpadDownRight.
-            if (state.IsButtonDown(Buttons.DPadRight) && GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadDown))
+            if (state.IsButtonDown(Buttons.DPadRight) && GamePad.GetState(p).IsButtonDown(Buttons.DPadDown))
             {
                 if (!kpadDownRight)
                 {
@@ -642,9 +640,9 @@ namespace ColorBallXna
         //Processes the 'Down' and 'Left'-Key of the D-Pad 
         private void ProcessDpadDownLeft(PlayerIndex p)
         {
-            GamePadState state = GamePad.GetState(playerOneIdx);
+            GamePadState state = GamePad.GetState(p);
             // Both DPadLeft and DPadDown must be held. This shares its hold state with the Z key.
-            if (state.IsButtonDown(Buttons.DPadLeft) && GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadDown))
+            if (state.IsButtonDown(Buttons.DPadLeft) && GamePad.GetState(p).IsButtonDown(Buttons.DPadDown))
             {
                 if (!kpadDownLeft)
                 {
@@ -725,9 +723,9 @@ namespace ColorBallXna
         //Processes the 'Up' and 'Right'-Key of the D-Pad 
         private void ProcessDpadUpRight(PlayerIndex p)
         {
-            GamePadState state = GamePad.GetState(playerOneIdx);
+            GamePadState state = GamePad.GetState(p);
             // Both DPadUp and DPadRight must be held. This shares its hold state with the E key.
-            if (state.IsButtonDown(Buttons.DPadUp) && GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadRight))
+            if (state.IsButtonDown(Buttons.DPadUp) && GamePad.GetState(p).IsButtonDown(Buttons.DPadRight))
             {
                 if (!kpadUpRight)
                 {
@@ -807,7 +805,7 @@ namespace ColorBallXna
         {
 
             // Shares kpadUp, kpadUpTime and kpadUpAccell with ProcessKpadUp.
-            if (GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadUp))
+            if (GamePad.GetState(p).IsButtonDown(Buttons.DPadUp))
             {
                 if (!kpadUp)
                 {
@@ -885,11 +883,10 @@ namespace ColorBallXna
         //Processes the 'Up' and 'Left'-Key of the D-Pad 
         private void ProcessDpadUpLeft(PlayerIndex p)
         {
-            GamePadState state = GamePad.GetState(playerOneIdx);
+            GamePadState state = GamePad.GetState(p);
 
-            // This test uses OR, so either DPadUp or DPadLeft alone moves the cursor diagonally.
             // This shares its hold state with the Q key.
-            if (state.IsButtonDown(Buttons.DPadUp) || GamePad.GetState(playerOneIdx).IsButtonDown(Buttons.DPadLeft))
+            if (state.IsButtonDown(Buttons.DPadUp) && GamePad.GetState(p).IsButtonDown(Buttons.DPadLeft))
             {
                 if (!kpadUpLeft)
                 {

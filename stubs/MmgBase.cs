@@ -146,6 +146,7 @@ namespace MmgGameApi.MmgBase
         }
 
         public void SetText(string t) { text = t; }
+        public string GetText() { return text; }
         public override int GetWidth() { return (int)font.MeasureString(text).X; }
         public override int GetHeight() { return (int)font.MeasureString(text).Y; }
 
