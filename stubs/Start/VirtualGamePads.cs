@@ -17,9 +17,8 @@ namespace ColorBallXna
         [DllImport(SDL)] private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
         [DllImport(SDL)] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport(SDL)] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+        [DllImport(SDL)] private static extern byte SDL_JoystickGetButton(IntPtr joystick, int button);
 
-        /// <summary>Frames a pressed button stays down before it is released.</summary>
-        public const int HOLD_FRAMES = 4;
 
         // SDL's numbering of the virtual controller's buttons and axes.
         private static readonly List<string> Buttons = new List<string> { "A", "B", "X", "Y", "Back", "BigButton", "Start",
@@ -70,9 +69,12 @@ namespace ColorBallXna
                 pads[attached++] = SDL_JoystickOpen(index);
                 return;
             }
+            // A press is released as soon as the game has read it down, in the frame it ran before
+            // this one: the stand-in sign-in and save device answer at once, so a longer press on
+            // the start screen would still be down on the main menu and click there.
             for (int i = held.Count - 1; i >= 0; i--)
             {
-                if (--held[i][2] <= 0)
+                if (SDL_JoystickGetButton(pads[held[i][0]], held[i][1]) == 1)
                 {
                     SDL_JoystickSetVirtualButton(pads[held[i][0]], held[i][1], 0);
                     held.RemoveAt(i);
@@ -92,7 +94,7 @@ namespace ColorBallXna
                 foreach (string name in c.Item2)
                 {
                     SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), 1);
-                    held.Add(new[] { c.Item1, Buttons.IndexOf(name), HOLD_FRAMES });
+                    held.Add(new[] { c.Item1, Buttons.IndexOf(name) });
                 }
             }
         }

@@ -1,0 +1,59 @@
+using Xunit;
+
+namespace ColorBallXna.Tests
+{
+    /// <summary>Job 7: F1 to F4 switch the controls, and play follows them.</summary>
+    public class ControlsTests
+    {
+        [Fact]
+        public void AfterF2TheKeysMoveTheCursorInPlayUpRightIncluded()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu())
+            {
+                g.ClickMainMenu("one");
+                g.WaitForType(GameType.levelStart);
+                g.Point(300, 600);
+                g.Key("F2");
+                g.Key("Return");
+                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
+                int x = g.Int("cursorP1X"), y = g.Int("cursorP1Y");
+                g.Key("Right");
+                Assert.True(g.Int("cursorP1X") > x);
+                x = g.Int("cursorP1X");
+                g.Key("e");
+                Assert.True(g.Int("cursorP1X") > x);
+                Assert.True(g.Int("cursorP1Y") < y);
+            }
+        }
+
+        [Fact]
+        public void AfterF3TheControllerMovesTheCursorInPlay()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu())
+            {
+                g.ClickMainMenu("one");
+                g.WaitForType(GameType.levelStart);
+                g.Point(300, 600);
+                g.Key("F3");
+                g.Press("1 A");
+                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
+                int x = g.Int("cursorP1X");
+                g.Press("1 LeftX 1");
+                g.Press("1 LeftX 0");
+                Assert.True(g.Int("cursorP1X") > x + 50);
+            }
+        }
+
+        [Fact]
+        public void DPadUpAloneMovesStraightUp()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu())
+            {
+                int x = g.Int("cursorP1X"), y = g.Int("cursorP1Y");
+                g.Press("1 DPadUp");
+                Assert.Equal(x, g.Int("cursorP1X"));
+                Assert.True(g.Int("cursorP1Y") < y);
+            }
+        }
+    }
+}

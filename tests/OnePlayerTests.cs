@@ -1,0 +1,65 @@
+using System.Linq;
+using Xunit;
+
+namespace ColorBallXna.Tests
+{
+    /// <summary>Job 3: a one-player level, from its details screen to play and its end.</summary>
+    public class OnePlayerTests
+    {
+        [Fact]
+        public void ALevelStartedFromItsDetailsRunsBallsLeaveTheThrowerAndAGoalCounts()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu())
+            {
+                g.ClickMainMenu("one");
+                g.WaitForType(GameType.levelStart);
+                Assert.Contains("LEVEL 1 DESCRIPTION", g.Texts("gameDetailsScreen.GetObjects().GetContainer()"));
+                g.ClickDetailsStart();
+                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
+                int onField = g.Balls().Count;
+                Assert.InRange(onField, 10, 16);
+                Assert.Equal(42, g.Int("gameLiveTime"));
+                g.WaitFor(() => g.Balls().Count > onField, "balls leaving the thrower", 10);
+                g.WaitFor(() => g.ThrowIntoLeftGoal(), "a goal", 30);
+                Assert.Equal("01 / 16", g.Get("gameP1GoalsMade.GetText()"));
+            }
+        }
+
+        [Fact]
+        public void TimeOutShowsGameOverAndClearingSavesAsksFirst()
+        {
+            using (GameRunner g = new GameRunner(save: new byte[] { 3, 0, 3 }).ToMainMenu().StartOnePlayerGame())
+            {
+                Assert.Equal(33, g.Int("gameLiveTime"));
+                g.WaitForType(GameType.levelEnd, 40);
+                g.Click(500, 515);
+                g.WaitForType(GameType.areYouSureClearSaves);
+                g.Click(500, 505);
+                g.WaitForType(GameType.levelStart);
+                Assert.Equal(0, g.Int("savedLevel"));
+            }
+        }
+
+        [Fact]
+        public void LevelTenIsShownAs010()
+        {
+            using (GameRunner g = new GameRunner(save: new byte[] { 9, 0, 9 }).ToMainMenu().StartOnePlayerGame())
+            {
+                Assert.Equal("010", g.Get("gameLevelText.GetText()"));
+            }
+        }
+
+        [Fact]
+        public void ABallBouncingOffTheLeftGoalIsMirrored()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu().StartOnePlayerGame())
+            {
+                string goal = g.Get("goalTopColor");
+                int i = g.Balls().FindIndex(b => b[2] != goal && b[4] == "False");
+                g.PlaceBall(i, g.Int("GAME_LEFT") + g.Int("GOAL_WIDTH") - 5, g.Int("GAME_TOP") + 300, 100, 0);
+                g.WaitFor(() => g.Balls()[i][5] != "100", "the bounce", 5);
+                Assert.Equal("80", g.Balls()[i][5]);
+            }
+        }
+    }
+}
