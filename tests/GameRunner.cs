@@ -145,7 +145,11 @@ namespace ColorBallXna.Tests
             Thread.Sleep(300);
         }
 
-        public void MouseTo(int x, int y) { Xdo("mousemove", "--window", window, x, y); }
+        /// <summary>
+        /// Moves the pointer; the game sees a jump of the pointer only with the next relative move
+        /// or button, so the jump ends one pixel short and a relative move finishes it.
+        /// </summary>
+        public void MouseTo(int x, int y) { Xdo("mousemove", "--window", window, x - 1, y, "mousemove_relative", 1, 0); }
         public void MouseDown() { Xdo("mousedown", 1); }
         public void MouseUp() { Xdo("mouseup", 1); }
 

@@ -17,7 +17,7 @@ namespace ColorBallXna
         [DllImport(SDL)] private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
         [DllImport(SDL)] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport(SDL)] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
-        [DllImport(SDL)] private static extern byte SDL_JoystickGetButton(IntPtr joystick, int button);
+        [DllImport(SDL)] private static extern void SDL_JoystickUpdate();
 
 
         // SDL's numbering of the virtual controller's buttons and axes.
@@ -69,19 +69,19 @@ namespace ColorBallXna
                 pads[attached++] = SDL_JoystickOpen(index);
                 return;
             }
-            // A press is released as soon as the game has read it down, in the frame it ran before
-            // this one: the stand-in sign-in and save device answer at once, so a longer press on
-            // the start screen would still be down on the main menu and click there.
-            for (int i = held.Count - 1; i >= 0; i--)
-            {
-                if (SDL_JoystickGetButton(pads[held[i][0]], held[i][1]) == 1)
-                {
-                    SDL_JoystickSetVirtualButton(pads[held[i][0]], held[i][1], 0);
-                    held.RemoveAt(i);
-                }
-            }
+            // A press stays down for one frame of the game: SDL takes each change at once, so the
+            // game reads the button down in its next update and up in the one after (the stand-in
+            // sign-in and save device answer at once, so a longer press on the start screen would
+            // still be down on the main menu and click there). The next line waits for the frame
+            // after a release, so two presses never run together.
             string line;
-            while (commands.TryDequeue(out line))
+            if (held.Count > 0)
+            {
+                foreach (int[] h in held)
+                    SDL_JoystickSetVirtualButton(pads[h[0]], h[1], 0);
+                held.Clear();
+            }
+            else if (commands.TryDequeue(out line))
             {
                 Tuple<int, string[], float?> c = Parse(line);
                 if (c.Item3.HasValue)
@@ -89,14 +89,17 @@ namespace ColorBallXna
                     int axis = Axes.IndexOf(c.Item2[0]);
                     float v = axis == 1 || axis == 3 ? -c.Item3.Value : c.Item3.Value;
                     SDL_JoystickSetVirtualAxis(pads[c.Item1], axis, (short)Math.Round(MathHelper.Clamp(v, -1, 1) * short.MaxValue));
-                    continue;
                 }
-                foreach (string name in c.Item2)
+                else
                 {
-                    SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), 1);
-                    held.Add(new[] { c.Item1, Buttons.IndexOf(name) });
+                    foreach (string name in c.Item2)
+                    {
+                        SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), 1);
+                        held.Add(new[] { c.Item1, Buttons.IndexOf(name) });
+                    }
                 }
             }
+            SDL_JoystickUpdate();
         }
     }
 }
