@@ -201,34 +201,46 @@ namespace ColorBallXna.Tests
         }
 
         /// <summary>
-        /// Grabs a free ball that fits the left goal, drags it towards that goal and lets go, as
-        /// a player throws with the mouse; true when the goals made went up.
+        /// Grabs a free ball that fits a goal (the left one or the right one), drags it towards
+        /// that goal and lets go, as a player throws with the mouse; true when the goals made
+        /// went up.
         /// </summary>
-        public bool ThrowIntoLeftGoal()
+        public bool ThrowIntoGoal()
         {
-            int left = Int("GAME_LEFT"), top = Int("GAME_TOP"), goal = Int("GOAL_WIDTH");
+            int left = Int("GAME_LEFT"), top = Int("GAME_TOP"), goal = Int("GOAL_WIDTH"), right = left + Int("WIDTH") - goal;
             int before = Int("topGoalsMade");
-            string color = Get("goalTopColor"), type = Get("goalTopType");
-            string[] ball = Balls().FirstOrDefault(b => b[2] == color && b[3] == type && b[4] == "False"
-                && int.Parse(b[0]) > left + goal + 200 && int.Parse(b[1]) > top + 120);
-            if (ball == null)
+            string[][] goals = { new[] { Get("goalTopType"), Get("goalTopColor"), Get("topGoalMode") },
+                new[] { Get("goalBottomType"), Get("goalBottomColor"), Get("bottomGoalMode") } };
+            foreach (string[] ball in Balls().Where(b => b[4] == "False" && int.Parse(b[1]) > top + 120 && int.Parse(b[1]) < top + 700))
             {
-                Thread.Sleep(300);
-                return false;
+                int x = int.Parse(ball[0]), y = int.Parse(ball[1]);
+                for (int side = 0; side < 2; side++)
+                {
+                    bool fits = (ball[3] == goals[side][0] && ball[2] == goals[side][1])
+                        || (ball[3] == "special" && goals[side][1] != "empty" && goals[side][1] != "none");
+                    int to = side == 0 ? left + 100 : right - 100;
+                    if (!fits || goals[side][2] == "none" || Math.Abs(x - to) < 200) continue;
+                    MouseTo(x, y);
+                    Thread.Sleep(60);
+                    MouseDown();
+                    Thread.Sleep(60);
+                    // Level with the middle of the goal, where even a hard goal scores, then
+                    // straight at it: the throw takes the way the pointer went since the game last
+                    // sampled it.
+                    MouseTo(x, top + 400);
+                    Thread.Sleep(250);
+                    for (int step = 1; step <= 6; step++)
+                    {
+                        MouseTo(x + (to - x) * step / 6, top + 400);
+                        Thread.Sleep(30);
+                    }
+                    MouseUp();
+                    Thread.Sleep(300);
+                    return Int("topGoalsMade") > before;
+                }
             }
-            int x = int.Parse(ball[0]), y = int.Parse(ball[1]);
-            MouseTo(x, y);
-            Thread.Sleep(80);
-            MouseDown();
-            Thread.Sleep(80);
-            for (int step = 1; step <= 12; step++)
-            {
-                MouseTo(x - (x - left - goal - 60) * step / 12, y);
-                Thread.Sleep(50);
-            }
-            MouseUp();
-            Thread.Sleep(500);
-            return Int("topGoalsMade") > before;
+            Thread.Sleep(300);
+            return false;
         }
 
         public void Dispose()

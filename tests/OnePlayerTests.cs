@@ -20,7 +20,7 @@ namespace ColorBallXna.Tests
                 Assert.InRange(onField, 10, 16);
                 Assert.Equal(42, g.Int("gameLiveTime"));
                 g.WaitFor(() => g.Balls().Count > onField, "balls leaving the thrower", 10);
-                g.WaitFor(() => g.ThrowIntoLeftGoal(), "a goal", 30);
+                g.WaitFor(() => g.ThrowIntoGoal(), "a goal", 30);
                 Assert.Equal("01 / 16", g.Get("gameP1GoalsMade.GetText()"));
             }
         }
@@ -37,6 +37,19 @@ namespace ColorBallXna.Tests
                 g.Click(500, 505);
                 g.WaitForType(GameType.levelStart);
                 Assert.Equal(0, g.Int("savedLevel"));
+            }
+        }
+
+        [Fact]
+        public void WinningTheLastLevelShowsTheWinScreenAndSavesTheUnlockAtOnce()
+        {
+            using (GameRunner g = new GameRunner(save: new byte[] { 120, 0, 120 }).ToMainMenu().StartOnePlayerGame())
+            {
+                Assert.Equal(120, g.Int("currentLevel"));
+                g.WaitFor(() => { g.ThrowIntoGoal(); return g.Type == GameType.onePlayerWin; }, "25 goals", 85);
+                Assert.True(g.Bool("tripleBallUnlocked"));
+                Assert.True(g.Has("onePlayerWinScreen.GetObjects().GetContainer()", "win1"));
+                g.WaitFor(() => System.IO.File.ReadAllBytes(g.SaveFile)[1] == 1, "the save");
             }
         }
 

@@ -16,7 +16,7 @@ namespace ColorBallXna.Tests
                 Assert.Equal("4 / 121 levels unlocked", g.Get("unlockText.GetText()"));
                 g.StartOnePlayerGame();
                 Assert.Equal(3, g.Int("currentLevel"));
-                g.WaitFor(() => { g.ThrowIntoLeftGoal(); return g.Type == GameType.levelStart; }, "ten goals", 33);
+                g.WaitFor(() => { g.ThrowIntoGoal(); return g.Type == GameType.levelStart; }, "ten goals", 33);
                 Assert.Equal(4, g.Int("savedLevel"));
                 Assert.Equal(4, g.Int("currentLevel"));
                 g.Key("Escape");
