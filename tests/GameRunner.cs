@@ -20,7 +20,7 @@ namespace ColorBallXna.Tests
     {
         public readonly string DataHome;
         private readonly Process host;
-        private readonly BlockingCollectionQueue replies = new BlockingCollectionQueue();
+        private readonly System.Collections.Concurrent.BlockingCollection<string> replies = new System.Collections.Concurrent.BlockingCollection<string>();
         private string window;
 
         /// <summary>Starts the game; with save, its save file holds those three bytes first.</summary>
@@ -50,8 +50,8 @@ namespace ColorBallXna.Tests
         {
             Assert.False(host.HasExited, "the game has ended");
             host.StandardInput.WriteLine(line);
-            string reply = replies.Take(10000);
-            Assert.NotNull(reply);
+            string reply;
+            Assert.True(replies.TryTake(out reply, 10000), line + ": no answer");
             Assert.False(reply.StartsWith("!"), line + ": " + reply);
             return reply;
         }
@@ -250,13 +250,6 @@ namespace ColorBallXna.Tests
                 host.StandardInput.Close();
                 if (!host.WaitForExit(20000)) host.Kill();
             }
-        }
-
-        private sealed class BlockingCollectionQueue
-        {
-            private readonly System.Collections.Concurrent.BlockingCollection<string> items = new System.Collections.Concurrent.BlockingCollection<string>();
-            public void Add(string s) { items.Add(s); }
-            public string Take(int ms) { string s; return items.TryTake(out s, ms) ? s : null; }
         }
     }
 }

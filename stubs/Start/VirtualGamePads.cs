@@ -27,7 +27,7 @@ namespace ColorBallXna
 
         private readonly IntPtr[] pads = new IntPtr[2];
         private int attached;
-        private readonly ConcurrentQueue<string> commands = new ConcurrentQueue<string>();
+        private readonly ConcurrentQueue<Tuple<int, string[], float?>> commands = new ConcurrentQueue<Tuple<int, string[], float?>>();
         private readonly List<int[]> held = new List<int[]>();
 
         public VirtualGamePads(Game game) : base(game) { }
@@ -42,8 +42,7 @@ namespace ColorBallXna
         /// </summary>
         public void Command(string line)
         {
-            Parse(line);
-            commands.Enqueue(line);
+            commands.Enqueue(Parse(line));
         }
 
         private static Tuple<int, string[], float?> Parse(string line)
@@ -74,16 +73,15 @@ namespace ColorBallXna
             // sign-in and save device answer at once, so a longer press on the start screen would
             // still be down on the main menu and click there). The next line waits for the frame
             // after a release, so two presses never run together.
-            string line;
+            Tuple<int, string[], float?> c;
             if (held.Count > 0)
             {
                 foreach (int[] h in held)
                     SDL_JoystickSetVirtualButton(pads[h[0]], h[1], 0);
                 held.Clear();
             }
-            else if (commands.TryDequeue(out line))
+            else if (commands.TryDequeue(out c))
             {
-                Tuple<int, string[], float?> c = Parse(line);
                 if (c.Item3.HasValue)
                 {
                     int axis = Axes.IndexOf(c.Item2[0]);
