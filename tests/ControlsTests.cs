@@ -45,6 +45,33 @@ namespace ColorBallXna.Tests
         }
 
         [Fact]
+        public void AfterF3TheControllerHoldsABallOnAThrowsItTheWayTheStickMoved()
+        {
+            using (GameRunner g = new GameRunner().ToMainMenu())
+            {
+                g.ClickMainMenu("one");
+                g.WaitForType(GameType.levelStart);
+                g.Point(300, 600);
+                g.Key("F3");
+                g.Press("1 A");
+                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
+                // A ball under the cursor, on its way left until the throw (or another one passing
+                // over it, which A grabs first).
+                g.PlaceBall(0, g.Int("cursorP1X"), g.Int("cursorP1Y"), 180, 0);
+                g.Press("1 A down");
+                int held = g.Balls().FindIndex(b => b[4] == "True");
+                Assert.NotEqual(-1, held);
+                g.Press("1 LeftY 0.5");
+                Assert.Equal("True", g.Balls()[held][4]);
+                // Read at once, before the ball reaches the top and bounces.
+                g.Press("1 A up", 0);
+                string[] ball = null;
+                g.WaitFor(() => (ball = g.Balls()[held])[4] == "False", "the throw");
+                Assert.Equal("90", ball[5]);
+            }
+        }
+
+        [Fact]
         public void DPadUpAloneMovesStraightUp()
         {
             using (GameRunner g = new GameRunner().ToMainMenu())

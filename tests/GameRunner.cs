@@ -93,10 +93,10 @@ namespace ColorBallXna.Tests
         }
 
         /// <summary>A controller line as the start command takes it, such as "1 A".</summary>
-        public void Press(string line)
+        public void Press(string line, int wait = 400)
         {
             Ask("pad " + line);
-            Thread.Sleep(400);
+            Thread.Sleep(wait);
         }
 
         /// <summary>From the start: splash, loading bar, start screen, A on controller one, main menu.</summary>

@@ -1,7 +1,8 @@
 // The start for this machine, which has no Xbox controller: creates the real ColorBall as
 // Program.Main does, adds the two virtual controllers of VirtualGamePads, runs the game, and turns
 // each line typed on standard input into a controller action: "1 A" presses and releases A on
-// controller one, "2 A" on controller two, "1 DPadDown", "1 DPadUp+DPadRight", "1 LeftX 0.8".
+// controller one, "2 A" on controller two, "1 DPadDown", "1 DPadUp+DPadRight", "1 LeftX 0.8",
+// "1 A down" … "1 A up" (holds A down in between).
 using System;
 using System.Threading;
 

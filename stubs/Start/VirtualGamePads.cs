@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 
@@ -27,7 +28,7 @@ namespace ColorBallXna
 
         private readonly IntPtr[] pads = new IntPtr[2];
         private int attached;
-        private readonly ConcurrentQueue<Tuple<int, string[], float?>> commands = new ConcurrentQueue<Tuple<int, string[], float?>>();
+        private readonly ConcurrentQueue<Tuple<int, string[], string>> commands = new ConcurrentQueue<Tuple<int, string[], string>>();
         private readonly List<int[]> held = new List<int[]>();
 
         public VirtualGamePads(Game game) : base(game) { }
@@ -37,27 +38,28 @@ namespace ColorBallXna
 
         /// <summary>
         /// Queues a line such as "1 A" (press and release A on controller one), "2 DPadUp+DPadRight"
-        /// (several buttons at once) or "1 LeftX 0.5" (move a stick or trigger, -1 to 1, up positive,
-        /// until moved again). Throws on a line it can't read.
+        /// (several buttons at once), "1 A down" and later "1 A up" (hold A down until then) or
+        /// "1 LeftX 0.5" (move a stick or trigger, -1 to 1, up positive, until moved again). Throws
+        /// on a line it can't read.
         /// </summary>
         public void Command(string line)
         {
             commands.Enqueue(Parse(line));
         }
 
-        private static Tuple<int, string[], float?> Parse(string line)
+        private static Tuple<int, string[], string> Parse(string line)
         {
             string[] parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             int pad;
             if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], out pad) || pad < 1 || pad > 2)
-                throw new FormatException("expected: <1|2> <Button[+Button…]> or <1|2> <Axis> <value>: " + line);
+                throw new FormatException("expected: <1|2> <Button[+Button…]> [down|up] or <1|2> <Axis> <value>: " + line);
             string[] names = parts[1].Split('+');
-            float value = 0;
-            if (parts.Length == 3 ? !Axes.Contains(names[0]) || names.Length > 1 || !float.TryParse(parts[2],
-                    System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value)
+            float value;
+            if (parts.Length == 3 && parts[2] != "down" && parts[2] != "up" ? !Axes.Contains(names[0]) || names.Length > 1
+                    || !float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
                 : !Array.TrueForAll(names, Buttons.Contains))
                 throw new FormatException("unknown control: " + line);
-            return Tuple.Create(pad - 1, names, parts.Length == 3 ? (float?)value : null);
+            return Tuple.Create(pad - 1, names, parts.Length == 3 ? parts[2] : null);
         }
 
         public override void Update(GameTime gameTime)
@@ -72,8 +74,9 @@ namespace ColorBallXna
             // game reads the button down in its next update and up in the one after (the stand-in
             // sign-in and save device answer at once, so a longer press on the start screen would
             // still be down on the main menu and click there). The next line waits for the frame
-            // after a release, so two presses never run together.
-            Tuple<int, string[], float?> c;
+            // after a release, so two presses never run together. A "down" line holds its buttons
+            // until an "up" line lets them go, as a throw needs.
+            Tuple<int, string[], string> c;
             if (held.Count > 0)
             {
                 foreach (int[] h in held)
@@ -82,10 +85,16 @@ namespace ColorBallXna
             }
             else if (commands.TryDequeue(out c))
             {
-                if (c.Item3.HasValue)
+                if (c.Item3 == "down" || c.Item3 == "up")
+                {
+                    foreach (string name in c.Item2)
+                        SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), (byte)(c.Item3 == "down" ? 1 : 0));
+                }
+                else if (c.Item3 != null)
                 {
                     int axis = Axes.IndexOf(c.Item2[0]);
-                    float v = axis == 1 || axis == 3 ? -c.Item3.Value : c.Item3.Value;
+                    float v = float.Parse(c.Item3, CultureInfo.InvariantCulture);
+                    v = axis == 1 || axis == 3 ? -v : v;
                     SDL_JoystickSetVirtualAxis(pads[c.Item1], axis, (short)Math.Round(MathHelper.Clamp(v, -1, 1) * short.MaxValue));
                 }
                 else
