@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace ColorBallXna.Tests
@@ -5,17 +6,27 @@ namespace ColorBallXna.Tests
     /// <summary>Job 7: F1 to F4 switch the controls, and play follows them.</summary>
     public class ControlsTests
     {
+        /// <summary>
+        /// Main menu, one player, the pointer on the details screen's Start, the controls key, then
+        /// Start clicked as those controls click it: play begins.
+        /// </summary>
+        private static GameRunner StartPlayAfter(string controlsKey, Action<GameRunner> clickStart)
+        {
+            GameRunner g = new GameRunner().ToMainMenu();
+            g.ClickMainMenu("one");
+            g.WaitForType(GameType.levelStart);
+            g.Point(300, 600);
+            g.Key(controlsKey);
+            clickStart(g);
+            g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
+            return g;
+        }
+
         [Fact]
         public void AfterF2TheKeysMoveTheCursorInPlayUpRightIncluded()
         {
-            using (GameRunner g = new GameRunner().ToMainMenu())
+            using (GameRunner g = StartPlayAfter("F2", p => p.Key("Return")))
             {
-                g.ClickMainMenu("one");
-                g.WaitForType(GameType.levelStart);
-                g.Point(300, 600);
-                g.Key("F2");
-                g.Key("Return");
-                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
                 int x = g.Int("cursorP1X"), y = g.Int("cursorP1Y");
                 g.Key("Right");
                 Assert.True(g.Int("cursorP1X") > x);
@@ -29,14 +40,8 @@ namespace ColorBallXna.Tests
         [Fact]
         public void AfterF3TheControllerMovesTheCursorInPlay()
         {
-            using (GameRunner g = new GameRunner().ToMainMenu())
+            using (GameRunner g = StartPlayAfter("F3", p => p.Press("1 A")))
             {
-                g.ClickMainMenu("one");
-                g.WaitForType(GameType.levelStart);
-                g.Point(300, 600);
-                g.Key("F3");
-                g.Press("1 A");
-                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
                 int x = g.Int("cursorP1X");
                 g.Press("1 LeftX 1");
                 g.Press("1 LeftX 0");
@@ -47,14 +52,8 @@ namespace ColorBallXna.Tests
         [Fact]
         public void AfterF3TheControllerHoldsABallOnAThrowsItTheWayTheStickMoved()
         {
-            using (GameRunner g = new GameRunner().ToMainMenu())
+            using (GameRunner g = StartPlayAfter("F3", p => p.Press("1 A")))
             {
-                g.ClickMainMenu("one");
-                g.WaitForType(GameType.levelStart);
-                g.Point(300, 600);
-                g.Key("F3");
-                g.Press("1 A");
-                g.WaitFor(() => g.Type == GameType.onePlayer && g.Bool("gameStart"), "play");
                 // A ball under the cursor, on its way left until the throw (or another one passing
                 // over it, which A grabs first).
                 g.PlaceBall(0, g.Int("cursorP1X"), g.Int("cursorP1Y"), 180, 0);

@@ -28,7 +28,7 @@ namespace ColorBallXna
 
         private readonly IntPtr[] pads = new IntPtr[2];
         private int attached;
-        private readonly ConcurrentQueue<Tuple<int, string[], string>> commands = new ConcurrentQueue<Tuple<int, string[], string>>();
+        private readonly ConcurrentQueue<Tuple<int, string[], float?, byte?>> commands = new ConcurrentQueue<Tuple<int, string[], float?, byte?>>();
         private readonly List<int[]> held = new List<int[]>();
 
         public VirtualGamePads(Game game) : base(game) { }
@@ -47,19 +47,21 @@ namespace ColorBallXna
             commands.Enqueue(Parse(line));
         }
 
-        private static Tuple<int, string[], string> Parse(string line)
+        private static Tuple<int, string[], float?, byte?> Parse(string line)
         {
             string[] parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             int pad;
             if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], out pad) || pad < 1 || pad > 2)
                 throw new FormatException("expected: <1|2> <Button[+Button…]> [down|up] or <1|2> <Axis> <value>: " + line);
             string[] names = parts[1].Split('+');
-            float value;
-            if (parts.Length == 3 && parts[2] != "down" && parts[2] != "up" ? !Axes.Contains(names[0]) || names.Length > 1
+            byte? hold = parts.Length < 3 ? null : parts[2] == "down" ? (byte?)1 : parts[2] == "up" ? (byte?)0 : null;
+            bool axis = parts.Length == 3 && !hold.HasValue;
+            float value = 0;
+            if (axis ? !Axes.Contains(names[0]) || names.Length > 1
                     || !float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
                 : !Array.TrueForAll(names, Buttons.Contains))
                 throw new FormatException("unknown control: " + line);
-            return Tuple.Create(pad - 1, names, parts.Length == 3 ? parts[2] : null);
+            return Tuple.Create(pad - 1, names, axis ? (float?)value : null, hold);
         }
 
         public override void Update(GameTime gameTime)
@@ -76,7 +78,7 @@ namespace ColorBallXna
             // still be down on the main menu and click there). The next line waits for the frame
             // after a release, so two presses never run together. A "down" line holds its buttons
             // until an "up" line lets them go, as a throw needs.
-            Tuple<int, string[], string> c;
+            Tuple<int, string[], float?, byte?> c;
             if (held.Count > 0)
             {
                 foreach (int[] h in held)
@@ -85,16 +87,15 @@ namespace ColorBallXna
             }
             else if (commands.TryDequeue(out c))
             {
-                if (c.Item3 == "down" || c.Item3 == "up")
+                if (c.Item4.HasValue)
                 {
                     foreach (string name in c.Item2)
-                        SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), (byte)(c.Item3 == "down" ? 1 : 0));
+                        SDL_JoystickSetVirtualButton(pads[c.Item1], Buttons.IndexOf(name), c.Item4.Value);
                 }
-                else if (c.Item3 != null)
+                else if (c.Item3.HasValue)
                 {
                     int axis = Axes.IndexOf(c.Item2[0]);
-                    float v = float.Parse(c.Item3, CultureInfo.InvariantCulture);
-                    v = axis == 1 || axis == 3 ? -v : v;
+                    float v = axis == 1 || axis == 3 ? -c.Item3.Value : c.Item3.Value;
                     SDL_JoystickSetVirtualAxis(pads[c.Item1], axis, (short)Math.Round(MathHelper.Clamp(v, -1, 1) * short.MaxValue));
                 }
                 else
