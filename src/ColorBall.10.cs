@@ -145,10 +145,10 @@ namespace ColorBallXna
                                             {
                                                 activeBalls.Remove(gpuiBall.ballImg);
                                                 // After RemoveAt, the next ball has shifted into
-                                                // index gpui, and the continue below then increments
-                                                // past it, so that ball skips movement for this
-                                                // frame.
+                                                // index gpui, so gpui is stepped back for the
+                                                // continue below to land on it.
                                                 activeBallsArray.RemoveAt(gpui);
+                                                gpui--;
 
                                                 // In two-player modes the top goal pays out to
                                                 // bottomGoalsMade, the second player's score. Star
@@ -271,6 +271,7 @@ namespace ColorBallXna
                                                 {
                                                     activeBalls.Remove(gpuiBall.ballImg);
                                                     activeBallsArray.RemoveAt(gpui);
+                                                    gpui--;
 
                                                     if (gameType == GameType.twoPlayer5 || gameType == GameType.twoPlayer10)
                                                     {
@@ -907,8 +908,9 @@ namespace ColorBallXna
                             activeBalls.Remove(rightBallP1.ballImg);
                             activeBallsArray.Remove(rightBallP1);
                             // The right ball is removed from the list being looped over in
-                            // GamePlayUpdate, so the shared index is stepped back. That only lands
-                            // correctly when the removed ball sat at or before the current index.
+                            // GamePlayUpdate, so the shared index is stepped back. When the removed
+                            // ball sat after the current index, the left ball is visited again,
+                            // which does nothing once rightBallP1 is cleared below.
                             gpui -= 1;
                             // If the left ball has the same color as the right, the equal-color
                             // branch above already caught it, so the inner checks here only see
@@ -977,6 +979,9 @@ namespace ColorBallXna
                             }
 
                         }
+                        // The right ball has burst or gone into the left one: player one holds no
+                        // frozen ball any more.
+                        rightBallP1 = null;
                     }
                 }
             }

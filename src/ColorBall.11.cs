@@ -171,6 +171,8 @@ namespace ColorBallXna
 							leftBallP2.thrownBy = playerTwoIdx;
 						}
 					}
+					// Burst or mixed in, the right ball is no longer player two's frozen ball.
+					rightBallP2 = null;
 				}
 			}
 		}

@@ -334,8 +334,10 @@ namespace ColorBallXna
 
             if (WIN_WIDTH < WIDTH)
             {
-                globalScale.SetX(1.0f - (float)((globalScale.GetXFloat() + (float)((WIDTH - w) / (float)WIDTH))));
-                globalScale.SetY(1.0f - (float)((globalScale.GetXFloat() + (float)((WIDTH - w) / (float)WIDTH))));
+                // The scale shrinks by the share of the game width that does not fit. For example,
+                // a 900-wide window and WIDTH 1024 give 1 * (1 - 124/1024) = 0.879 on both axes.
+                globalScale.SetX(globalScale.GetXFloat() * (1.0f - (float)((WIDTH - w) / (float)WIDTH)));
+                globalScale.SetY(globalScale.GetYFloat() * (1.0f - (float)((WIDTH - w) / (float)WIDTH)));
 
                 WIDTH = ScaleValue(1024);
                 HEIGHT = ScaleValue(768);

@@ -1477,7 +1477,12 @@ namespace ColorBallXna
                         }
                     }
 
-                    else if (gpuiBall.ballFrozen == true)
+                    else if (gpuiBall.ballFrozen == true && gpuiBall == rightBallP1 &&
+                             SquareCheck(cursorP1X, cursorP1Y, BALL_HALF_WIDTH,
+                                           gpuiBall.ballImg.GetPosition().GetX(),
+                                           gpuiBall.ballImg.GetPosition().GetY(),
+                                           gpuiBall.ballImg.GetWidth(),
+                                           gpuiBall.ballImg.GetHeight()))
 
                     {
 
@@ -1493,9 +1498,8 @@ namespace ColorBallXna
 
                             gamePlayScreen.RemoveObj(freezeP1);
 
-                            // This branch dereferences rightBallP1 without a null check. It
-                            // assumes a frozen secondary ball is only ever the one held by player
-                            // one.
+                            // Only player one's own frozen ball, rightBallP1, reaches this
+                            // branch.
                             rightBallP1.ballSelected = false;
 
                             rightBallP1.ballFrozen = false;

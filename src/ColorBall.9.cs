@@ -23,8 +23,8 @@ namespace ColorBallXna
             {
                 if (inGamePause == true) { return; }
                 rightButtonP2 = false;
-                // Walks the balls oldest first. The first free ball under the cursor wins, or the
-                // first frozen ball reached if it comes earlier in the list.
+                // Walks the balls oldest first. The first ball under the cursor wins: a free ball is
+                // frozen, and player two's own frozen ball is split.
                 for (gpui = 0; gpui < (Int32)activeBallsArray.Count; gpui++)
                 {
                     gpuiBall = (Ball)activeBallsArray[gpui];
@@ -67,7 +67,10 @@ namespace ColorBallXna
                     }
                     // A second right click on a frozen ball splits it if it is secondary. A frozen
                     // primary cannot be split and plays the error sound instead.
-                    if (gpuiBall.ballFrozen == true) // unfreeze it!
+                    if (gpuiBall.ballFrozen == true && gpuiBall == rightBallP2 &&
+                        SquareCheck(cursorP2X, cursorP2Y, BALL_HALF_WIDTH,
+                            gpuiBall.ballImg.GetPosition().GetX(), gpuiBall.ballImg.GetPosition().GetY(),
+                            gpuiBall.ballImg.GetWidth(), gpuiBall.ballImg.GetHeight())) // unfreeze it!
                     {
                         if (gpuiBall.ballType == BallType.secondary)
                         {

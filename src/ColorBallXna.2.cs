@@ -230,7 +230,7 @@ namespace ColorBallXna
             // than moving them.
             cursorP2X = Mouse.GetState().X;
             cursorP2Y = Mouse.GetState().Y;
-            LimitCursorPos(playerOneIdx);
+            LimitCursorPos(playerTwoIdx);
             gameCursorP2.GetPosition().SetX(cursorP2X);
             gameCursorP2.GetPosition().SetY(cursorP2Y);
 

@@ -123,7 +123,7 @@ namespace ColorBallXna {
                 // Wait for the WaitHandle to become signaled.
                 result.AsyncWaitHandle.WaitOne();
 
-                StorageContainer container = device.EndOpenContainer( result );
+                using StorageContainer container = device.EndOpenContainer( result );
 
                 // Close the wait handle.
                 result.AsyncWaitHandle.Close();
@@ -139,7 +139,7 @@ namespace ColorBallXna {
                 }
 
                 // Open the file.
-                Stream stream = container.OpenFile( filename, FileMode.Open );
+                using Stream stream = container.OpenFile( filename, FileMode.Open );
 
                 int saveLevelDigit = stream.ReadByte();
                 int saveLevelTens = stream.ReadByte();
@@ -173,7 +173,7 @@ namespace ColorBallXna {
             // Wait for the WaitHandle to become signaled.
             result.AsyncWaitHandle.WaitOne();
 
-            StorageContainer container = device.EndOpenContainer( result );
+            using StorageContainer container = device.EndOpenContainer( result );
 
             // Close the wait handle.
             result.AsyncWaitHandle.Close();
@@ -187,7 +187,7 @@ namespace ColorBallXna {
             }
 
             // Create the file.
-            Stream stream = container.CreateFile( filename );
+            using Stream stream = container.CreateFile( filename );
 
             stream.WriteByte( (byte) lv );
             if ( tb ) {

@@ -10,7 +10,7 @@ namespace ColorBallXna.Tests
         /// Main menu, one player, the pointer on the details screen's Start, the controls key, then
         /// Start clicked as those controls click it: play begins.
         /// </summary>
-        private static GameRunner StartPlayAfter(string controlsKey, Action<GameRunner> clickStart)
+        internal static GameRunner StartPlayAfter(string controlsKey, Action<GameRunner> clickStart)
         {
             GameRunner g = new GameRunner().ToMainMenu();
             g.ClickMainMenu("one");

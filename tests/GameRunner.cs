@@ -23,8 +23,11 @@ namespace ColorBallXna.Tests
         private readonly System.Collections.Concurrent.BlockingCollection<string> replies = new System.Collections.Concurrent.BlockingCollection<string>();
         private string window;
 
-        /// <summary>Starts the game; with save, its save file holds those three bytes first.</summary>
-        public GameRunner(string dataHome = null, byte[] save = null)
+        /// <summary>
+        /// Starts the game; with save, its save file holds those three bytes first; with screen
+        /// (such as "900x768x24"), on an X display of its own of that size.
+        /// </summary>
+        public GameRunner(string dataHome = null, byte[] save = null, string screen = null)
         {
             DataHome = dataHome ?? Directory.CreateTempSubdirectory("colorball").FullName;
             if (save != null)
@@ -32,12 +35,15 @@ namespace ColorBallXna.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(SaveFile));
                 File.WriteAllBytes(SaveFile, save);
             }
-            ProcessStartInfo psi = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "GameHost.dll"))
+            ProcessStartInfo psi = new ProcessStartInfo(screen == null ? "dotnet" : "xvfb-run")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 WorkingDirectory = AppContext.BaseDirectory,
             };
+            if (screen != null)
+                foreach (string a in new[] { "-a", "-s", "-screen 0 " + screen, "dotnet" }) psi.ArgumentList.Add(a);
+            psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "GameHost.dll"));
             psi.Environment["XDG_DATA_HOME"] = DataHome;
             host = Process.Start(psi);
             host.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("=")) replies.Add(e.Data.Substring(1)); };
@@ -77,6 +83,18 @@ namespace ColorBallXna.Tests
             Ask(string.Join(" ", "ball", i, x, y, direction, speedMod));
         }
 
+        /// <summary>
+        /// Sends every free ball but those kept along the bottom of the board, where they roll to
+        /// and fro, out of the cursors' way.
+        /// </summary>
+        public void ParkBallsBut(params int[] keep)
+        {
+            List<string[]> balls = Balls();
+            for (int i = 0; i < balls.Count; i++)
+                if (balls[i][4] == "False" && !keep.Contains(i))
+                    PlaceBall(i, Int("GAME_LEFT") + 150 + 60 * (i % 12), Int("GAME_TOP") + 720, i % 2 * 180, 0);
+        }
+
         public void WaitFor(Func<bool> condition, string what, int seconds = 20)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -99,10 +117,17 @@ namespace ColorBallXna.Tests
             Thread.Sleep(wait);
         }
 
+        /// <summary>From the start: splash, loading bar, start screen.</summary>
+        public GameRunner ToStartScreen()
+        {
+            WaitFor(() => bool.Parse(Ask("ready")) && Type == GameType.startScreen && Bool("loadDone"), "start screen", 60);
+            return this;
+        }
+
         /// <summary>From the start: splash, loading bar, start screen, A on controller one, main menu.</summary>
         public GameRunner ToMainMenu()
         {
-            WaitFor(() => bool.Parse(Ask("ready")) && Type == GameType.startScreen && Bool("loadDone"), "start screen", 60);
+            ToStartScreen();
             Press("1 A");
             WaitForType(GameType.mainMenu);
             Focus();
@@ -248,7 +273,7 @@ namespace ColorBallXna.Tests
             if (!host.HasExited)
             {
                 host.StandardInput.Close();
-                if (!host.WaitForExit(20000)) host.Kill();
+                if (!host.WaitForExit(20000)) host.Kill(true);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -72,6 +73,29 @@ namespace ColorBallXna.Tests
                 g.PlaceBall(i, g.Int("GAME_LEFT") + g.Int("GOAL_WIDTH") - 5, g.Int("GAME_TOP") + 300, 100, 0);
                 g.WaitFor(() => g.Balls()[i][5] != "100", "the bounce", 5);
                 Assert.Equal("80", g.Balls()[i][5]);
+            }
+        }
+
+        [Fact]
+        public void TwoPrimariesMixIntoASecondaryThatStaysInHand()
+        {
+            using (GameRunner g = ControlsTests.StartPlayAfter("F3", p => p.Press("1 A")))
+            {
+                // The frozen (right) ball after the held (left) one in the list.
+                List<string[]> balls = g.Balls();
+                int right = balls.FindLastIndex(b => b[4] == "False");
+                int left = balls.FindIndex(b => b[4] == "False" && b[2] != balls[right][2]);
+                g.ParkBallsBut(left, right);
+                int x = g.Int("cursorP1X"), y = g.Int("cursorP1Y");
+                g.PlaceBall(right, x, y, 0, 0);
+                g.Press("1 X");
+                Assert.Equal("True", g.Balls()[right][4]);
+                g.PlaceBall(left, x, y, 0, 0);
+                g.Press("1 A down");
+                string[] mixed = g.Balls()[left];
+                string[] colours = { balls[left][2], balls[right][2] };
+                Assert.Equal(colours.Contains("yellow") ? (colours.Contains("red") ? "orange" : "green") : "purple", mixed[2]);
+                Assert.Equal("True", mixed[4]);
             }
         }
     }

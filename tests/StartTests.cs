@@ -18,5 +18,16 @@ namespace ColorBallXna.Tests
                 Assert.Equal("1 / 121 levels unlocked", g.Get("unlockText.GetText()"));
             }
         }
+
+        [Fact]
+        public void OnAScreenNarrowerThanTheBoardTheBoardShrinksToItsWidth()
+        {
+            using (GameRunner g = new GameRunner(screen: "900x768x24").ToStartScreen())
+            {
+                Assert.Equal(900, g.Int("WIDTH"));
+                Assert.Equal(675, g.Int("HEIGHT"));
+                Assert.Equal(0, g.Int("GAME_LEFT"));
+            }
+        }
     }
 }
