@@ -90,9 +90,10 @@ namespace ColorBallXna.Tests
         public void ParkBallsBut(params int[] keep)
         {
             List<string[]> balls = Balls();
+            int left = Int("GAME_LEFT"), top = Int("GAME_TOP");
             for (int i = 0; i < balls.Count; i++)
                 if (balls[i][4] == "False" && !keep.Contains(i))
-                    PlaceBall(i, Int("GAME_LEFT") + 150 + 60 * (i % 12), Int("GAME_TOP") + 720, i % 2 * 180, 0);
+                    PlaceBall(i, left + 150 + 60 * (i % 12), top + 720, i % 2 * 180, 0);
         }
 
         public void WaitFor(Func<bool> condition, string what, int seconds = 20)
