@@ -203,7 +203,7 @@ namespace ColorBallXna
                     leftBallP1.ballDirection = cursorP1Deg;
                     // The speed modifier is fixed at 4.0 for every throw, whatever the distance
                     // moved.
-                    leftBallP1.ballSpeedMod = 4.0;
+                    leftBallP1.ballSpeedMod = BALL_THROW_SPEED_MOD;
                     leftBallP1.thrownBy = this.playerOneIdx;
                 }
                 leftBallP1 = new Ball();
@@ -249,7 +249,7 @@ namespace ColorBallXna
                         } // down left
                     }
                     leftBallP2.ballDirection = cursorP2Deg;
-                    leftBallP2.ballSpeedMod = 4.0;
+                    leftBallP2.ballSpeedMod = BALL_THROW_SPEED_MOD;
                     leftBallP2.thrownBy = this.playerTwoIdx;
                 }
                 leftBallP2 = new Ball();
@@ -464,7 +464,7 @@ namespace ColorBallXna
                 // The last cursor position is resampled on every eleventh hold frame (the count
                 // runs 0 through 10). The throw direction at release therefore reflects the most
                 // recent movement only.
-                if (cursorPosP1Count < 10)
+                if (cursorPosP1Count < CURSOR_POS_COUNT)
                 {
                     cursorPosP1Count++;
                 }
@@ -491,7 +491,7 @@ namespace ColorBallXna
             {
                 if (inGamePause == true) { return; }
                 // Player 2 uses the same eleven-frame sampling of the last cursor position.
-                if (cursorPosP2Count < 10)
+                if (cursorPosP2Count < CURSOR_POS_COUNT)
                 {
                     cursorPosP2Count++;
                 }

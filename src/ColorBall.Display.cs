@@ -48,7 +48,7 @@ namespace ColorBallXna
                 arrowRight.SetIsVisible(true);
                 arrowRightDis.SetIsVisible(false);
             }
-            else if (helpIndex > 0 && helpIndex < 4)
+            else if (helpIndex > 0 && helpIndex < HELP_MAX)
             {
                 arrowLeft.SetIsVisible(true);
                 arrowLeftDis.SetIsVisible(false);
@@ -583,7 +583,7 @@ namespace ColorBallXna
                        (cursorP1Y >= arrowRight.GetPosition().GetY() && cursorP1Y <= arrowRight.GetPosition().GetY() + arrowRight.GetHeight()))
                 {
 
-                    if (helpIndex < 4)
+                    if (helpIndex < HELP_MAX)
                     {
                         if (soundOn) cbh.PlayWarp();
                         helpScreenRight.Fire();  // code inside the state will make sure the fsm transition is valid
@@ -637,7 +637,7 @@ namespace ColorBallXna
                 if (cursorP1Y >= arrowRight.GetPosition().GetY() &&
                    cursorP1Y <= arrowRight.GetPosition().GetY() + arrowRight.GetHeight())
                 {
-                    if (helpIndex < 4)
+                    if (helpIndex < HELP_MAX)
                     {
                         cursor.SetTexture2D(greenBall.GetTexture2D());
 

@@ -68,12 +68,11 @@ namespace ColorBallXna {
                     // Percentage of 127 resource loads, truncated; for example 64 loaded gives
                     // (int)(64 / 127.0 * 100) = 50. The count is not clamped, so a 128th load
                     // would give more than 100.
-                    this.loadingTmpInt = ((int)(((this.resourcesLoadedCount / ((double)(127)))
-                                * 100)));
+                    this.loadingTmpInt = (int)(this.resourcesLoadedCount / (double)RESOURCE_LOADED_MAX * 100);
                     // Fill width is the loaded fraction of FILL_SIZE, divided by the bar's
                     // unscaled width to get an X scale. The extra 0.1f keeps the bar visible at
                     // zero loaded.
-                    this.loadingTmp = (this.resourcesLoadedCount / ((float)(127)));
+                    this.loadingTmp = this.resourcesLoadedCount / (float)RESOURCE_LOADED_MAX;
                     this.loadingTmp = (((this.loadingTmp * ColorBall.FILL_SIZE) 
                                 / this.loadingBarGreenFill.GetUnscaledWidth()) 
                                 + 0.1f);
@@ -100,8 +99,7 @@ namespace ColorBallXna {
                 // Blue bar shows unlocked progress: savedLevel is zero-based, so savedLevel 9 in a
                 // 20-level set fills (10 / 20) of FILL_SIZE, plus the same 0.1f floor as the
                 // loading bar.
-                this.loadingTmp = (((float)((this.savedLevel + 1))) 
-                            / ((float)(this.gl.levels.Length)));
+                this.loadingTmp = (this.savedLevel + 1) / (float)this.gl.levels.Length;
                 this.loadingTmp = (((this.loadingTmp * ColorBall.FILL_SIZE) 
                             / this.loadingBarBlueFill.GetUnscaledWidth()) 
                             + 0.1f);
@@ -210,8 +208,7 @@ namespace ColorBallXna {
             else if ((e.GetEventId() == ColorBall.HELP_SCREEN_RIGHT_EVENT_ID)) {
                 // Help has pages 0 to 4; stepping past either end leaves the index where it is,
                 // but the page is still redrawn.
-                if (((this.helpIndex + 1) 
-                            <= 4)) {
+                if (this.helpIndex + 1 <= HELP_MAX) {
                     this.helpIndex = (this.helpIndex + 1);
                 }
                 this.PrepHelpScreen();

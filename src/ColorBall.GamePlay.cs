@@ -90,8 +90,8 @@ namespace ColorBallXna
                         // Without the snap it would only shrink toward zero and never reach it.
                         if (gpuiBall.ballSpeedMod > 0)
                         {
-                            gpuiBall.ballSpeedMod -= (0.025f * gpuiBall.ballSpeedMod);
-                            if (gpuiBall.ballSpeedMod < 0.025f)
+                            gpuiBall.ballSpeedMod -= (BALL_MOD_DAMPENER * gpuiBall.ballSpeedMod);
+                            if (gpuiBall.ballSpeedMod < BALL_MOD_FLOOR)
                             {
                                 gpuiBall.ballSpeedMod = 0;
                             }
@@ -133,7 +133,7 @@ namespace ColorBallXna
                                     {
                                         // Only a ball still carrying a throw boost above 2 scores;
                                         // a slow drifting ball just bounces.
-                                        if (gpuiBall.ballSpeedMod > 2)
+                                        if (gpuiBall.ballSpeedMod > BALL_GOAL_MIN_SPEED)
                                         {
                                             // Goal mode limits the Y band that counts: easy takes
                                             // the whole edge, med takes ScaleValue(242) to
@@ -263,7 +263,7 @@ namespace ColorBallXna
                                         if ((gpuiBall.ballType == goalBottomType) && (gpuiBall.ballColor == goalBottomColor) ||
                                             (gpuiBall.ballType == BallType.special && goalBottomColor != BallColor.empty && goalBottomColor != BallColor.none))
                                         {
-                                            if (gpuiBall.ballSpeedMod > 2)
+                                            if (gpuiBall.ballSpeedMod > BALL_GOAL_MIN_SPEED)
                                             {
                                                 if (bottomGoalMode == GoalMode.easy ||
                                                 (bottomGoalMode == GoalMode.med && (posY > (GAME_TOP + ScaleValue(242)) && posY < (GAME_TOP + ScaleValue(559)))) ||
@@ -476,7 +476,7 @@ namespace ColorBallXna
 
                         // Spin speed follows the level speed but not the throw boost. The enum
                         // value of BallRotation is used as a signed factor here.
-                        gpuiBall.ballImg.SetRotation((float)(gpuiBall.ballImg.GetRotation() + (Int32)gpuiBall.ballRotation * gpuiBall.ballSpeed.GetValue() * 0.0873f));
+                        gpuiBall.ballImg.SetRotation((float)(gpuiBall.ballImg.GetRotation() + (Int32)gpuiBall.ballRotation * gpuiBall.ballSpeed.GetValue() * ROTATION_MULTIPLIER));
                     }
                     else if (gpuiBall.ballFrozen)
                     {
@@ -723,7 +723,7 @@ namespace ColorBallXna
                     goalSwitchTimeCount += 1;
 
                     // In the last 10 seconds a beep plays on every third second.
-                    if (gameLeftTime <= 10 && gameLeftTime % 3 == 0 && soundOn)
+                    if (gameLeftTime <= WARNING_TIME && gameLeftTime % 3 == 0 && soundOn)
                     {
                         cbh.PlayBeep();
                     }

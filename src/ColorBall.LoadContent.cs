@@ -33,8 +33,8 @@ namespace ColorBallXna
 
             root = new MmgContainer();
 
-            resourceLoaded = new MmgEvent(eventHandler, "Resource Loaded", RESOURCE_LOADED_EVENT_ID, -1, eventHandler, this);
-            resourceLoadComplete = new MmgEvent(eventHandler, "Resource Load Complete", RESOURCE_LOAD_COMPLETE_EVENT_ID, -1, eventHandler, this);
+            resourceLoaded = new MmgEvent(eventHandler, "Resource Loaded", RESOURCE_LOADED_EVENT_ID, RESOURCE_LOADED_EVENT_CAT_ID, eventHandler, this);
+            resourceLoadComplete = new MmgEvent(eventHandler, "Resource Load Complete", RESOURCE_LOAD_COMPLETE_EVENT_ID, RESOURCE_LOADED_EVENT_CAT_ID, eventHandler, this);
             storageLoadComplete = new MmgEvent(eventHandler, "Storage Load Complete", STORAGE_LOAD_DONE_EVENT_ID, STORAGE_LOAD_DONE_CAT_ID, eventHandler, this);
             storageSaveComplete = new MmgEvent(eventHandler, "Storage Save Complete", STORAGE_SAVE_DONE_EVENT_ID, STORAGE_SAVE_DONE_CAT_ID, eventHandler, this);
             splashScreenComplete = new MmgEvent(eventHandler, "Splash Screen Complete", SPLASH_SCREEN_DONE_EVENT_ID, SPLASH_SCREEN_DONE_CAT_ID, eventHandler, this);

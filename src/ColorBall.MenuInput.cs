@@ -75,19 +75,19 @@ namespace ColorBallXna
 
                 // The factor is clamped to the range 0.5 to 3, so a fresh press still moves at
                 // half speed and a long hold tops out at three times the base step.
-                if (kpadLeftAccell < 0.5f)
+                if (kpadLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
 
                 {
 
-                    kpadLeftAccell = 0.5f;
+                    kpadLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
 
                 }
 
-                else if (kpadLeftAccell > 3)
+                else if (kpadLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
 
                 {
 
-                    kpadLeftAccell = 3;
+                    kpadLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 }
 
@@ -121,7 +121,7 @@ namespace ColorBallXna
 
                 kpadLeftTime = 0;
 
-                kpadLeftAccell = 0.5f;
+                kpadLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
 
             }
 
@@ -152,19 +152,19 @@ namespace ColorBallXna
 
                 kpadLeftAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadLeftAccell < 0.5f)
+                if (kpadLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
 
                 {
 
-                    kpadLeftAccell = 0.5f;
+                    kpadLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
 
                 }
 
-                else if (kpadLeftAccell > 3)
+                else if (kpadLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
 
                 {
 
-                    kpadLeftAccell = 3;
+                    kpadLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 }
 
@@ -194,7 +194,7 @@ namespace ColorBallXna
 
                 kpadLeftTime = 0;
 
-                kpadLeftAccell = 0.5f;
+                kpadLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
 
             }
 
@@ -229,19 +229,19 @@ namespace ColorBallXna
 
                 kpadRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadRightAccell < 0.5f)
+                if (kpadRightAccell < GAME_PAD_DIR_MIN_ACCELL)
 
                 {
 
-                    kpadRightAccell = 0.5f;
+                    kpadRightAccell = GAME_PAD_DIR_MIN_ACCELL;
 
                 }
 
-                else if (kpadRightAccell > 3)
+                else if (kpadRightAccell > GAME_PAD_DIR_MAX_ACCELL)
 
                 {
 
-                    kpadRightAccell = 3;
+                    kpadRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 }
 
@@ -271,7 +271,7 @@ namespace ColorBallXna
 
                 kpadRightTime = 0;
 
-                kpadRightAccell = 0.5f;
+                kpadRightAccell = GAME_PAD_DIR_MIN_ACCELL;
 
             }
 
@@ -302,19 +302,19 @@ namespace ColorBallXna
 
                 kpadRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadRightAccell < 0.5f)
+                if (kpadRightAccell < GAME_PAD_DIR_MIN_ACCELL)
 
                 {
 
-                    kpadRightAccell = 0.5f;
+                    kpadRightAccell = GAME_PAD_DIR_MIN_ACCELL;
 
                 }
 
-                else if (kpadRightAccell > 3)
+                else if (kpadRightAccell > GAME_PAD_DIR_MAX_ACCELL)
 
                 {
 
-                    kpadRightAccell = 3;
+                    kpadRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 }
 
@@ -344,7 +344,7 @@ namespace ColorBallXna
 
                 kpadRightTime = 0;
 
-                kpadRightAccell = 0.5f;
+                kpadRightAccell = GAME_PAD_DIR_MIN_ACCELL;
 
             }
 

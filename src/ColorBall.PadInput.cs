@@ -372,25 +372,25 @@ namespace ColorBallXna
                 // The stick's X in -1 to 1 is scaled by twice GAME_PAD_DIR_MOVE and by
                 // GAME_PAD_DAMPENING, then cut to an int, so very small deflections move nothing.
                 cursorP1X +=
-                 (int)(2 * GAME_PAD_DIR_MOVE * 
+                 (int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE * 
                     Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Left.X * GAME_PAD_DAMPENING);
 
 
                 // Subtracted because the stick reports up as positive Y while the screen's Y grows
                 // downwards.
                 cursorP1Y -=
-                   (int)(2 * GAME_PAD_DIR_MOVE * 
+                   (int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE * 
                         Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Left.Y * GAME_PAD_DAMPENING);
             }
             else if (p == playerTwoIdx)
             {
                 cursorP2X +=
-                	(int)(2 * GAME_PAD_DIR_MOVE *
+                	(int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 						Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Left.X * GAME_PAD_DAMPENING);
 
 
                 cursorP2Y -=
-                    (int)(2 * GAME_PAD_DIR_MOVE *
+                    (int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 						Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Left.Y * GAME_PAD_DAMPENING);
             }
         }
@@ -402,23 +402,23 @@ namespace ColorBallXna
             {
                 // The right stick moves the cursor the same way as the left one.
                 cursorP1X +=
-                    	(int)(2 * GAME_PAD_DIR_MOVE *
+                    	(int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 							Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Right.X * GAME_PAD_DAMPENING);
 
 
                 cursorP1Y -=
-                   (int)(2 * GAME_PAD_DIR_MOVE *
+                   (int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 						Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Right.Y * GAME_PAD_DAMPENING);
             }
             else if (p == playerTwoIdx)
             {
                 cursorP2X +=
-                	(int)(2 * GAME_PAD_DIR_MOVE *
+                	(int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 						Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Right.X * GAME_PAD_DAMPENING);
 
 
                 cursorP2Y -=
-                	(int)(2 * GAME_PAD_DIR_MOVE *
+                	(int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE *
 						Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Right.Y * GAME_PAD_DAMPENING);
             }
         }
@@ -446,10 +446,10 @@ namespace ColorBallXna
 
                 // Keeps the multiplier between 0.5 and 3.0, so the first frames move at half speed
                 // and a long hold tops out at three times GAME_PAD_DIR_MOVE.
-                if (kpadDownAccell < 0.5F)
-                    kpadDownAccell = 0.5F;
-                else if (kpadDownAccell > 3.0F)
-                    kpadDownAccell = 3.0F;
+                if (kpadDownAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -468,7 +468,7 @@ namespace ColorBallXna
                 // multiplier.
                 kpadDown = false;
                 kpadDownTime = 0;
-                kpadDownAccell = 0.5F;
+                kpadDownAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -491,10 +491,10 @@ namespace ColorBallXna
 
                 kpadDownAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadDownAccell < 0.5F)
-                    kpadDownAccell = 0.5F;
-                else if (kpadDownAccell > 3.0F)
-                    kpadDownAccell = 3.0F;
+                if (kpadDownAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -509,7 +509,7 @@ namespace ColorBallXna
             {
                 kpadDown = false;
                 kpadDownTime = 0;
-                kpadDownAccell = 0.5F;
+                kpadDownAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -531,10 +531,10 @@ namespace ColorBallXna
 
                 kpadDownRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadDownRightAccell < 0.5F)
-                    kpadDownRightAccell = 0.5F;
-                else if (kpadDownRightAccell > 3.0F)
-                    kpadDownRightAccell = 3.0F;
+                if (kpadDownRightAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownRightAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownRightAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -551,7 +551,7 @@ namespace ColorBallXna
             {
                 kpadDownRight = false;
                 kpadDownRightTime = 0;
-                kpadDownRightAccell = 0.5F;
+                kpadDownRightAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -573,10 +573,10 @@ namespace ColorBallXna
 
                 kpadDownRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadDownRightAccell < 0.5F)
-                    kpadDownRightAccell = 0.5F;
-                else if (kpadDownRightAccell > 3.0F)
-                    kpadDownRightAccell = 3.0F;
+                if (kpadDownRightAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownRightAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownRightAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -593,7 +593,7 @@ namespace ColorBallXna
             {
                 kpadDownRight = false;
                 kpadDownRightTime = 0;
-                kpadDownRightAccell = 0.5F;
+                kpadDownRightAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -613,10 +613,10 @@ namespace ColorBallXna
 
                 kpadDownLeftAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadDownLeftAccell < 0.5F)
-                    kpadDownLeftAccell = 0.5F;
-                else if (kpadDownLeftAccell > 3.0F)
-                    kpadDownLeftAccell = 3.0F;
+                if (kpadDownLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -633,7 +633,7 @@ namespace ColorBallXna
             {
                 kpadDownLeft = false;
                 kpadDownLeftTime = 0;
-                kpadDownLeftAccell = 0.5F;
+                kpadDownLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -654,10 +654,10 @@ namespace ColorBallXna
 
                 kpadDownLeftAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadDownLeftAccell < 0.5F)
-                    kpadDownLeftAccell = 0.5F;
-                else if (kpadDownLeftAccell > 3.0F)
-                    kpadDownLeftAccell = 3.0F;
+                if (kpadDownLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadDownLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadDownLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadDownLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -674,7 +674,7 @@ namespace ColorBallXna
             {
                 kpadDownLeft = false;
                 kpadDownLeftTime = 0;
-                kpadDownLeftAccell = 0.5F;
+                kpadDownLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -696,10 +696,10 @@ namespace ColorBallXna
 
                 kpadUpRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpRightAccell < 0.5F)
-                    kpadUpRightAccell = 0.5F;
-                else if (kpadUpRightAccell > 3.0F)
-                    kpadUpRightAccell = 3.0F;
+                if (kpadUpRightAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpRightAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpRightAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -716,7 +716,7 @@ namespace ColorBallXna
             {
                 kpadUpRight = false;
                 kpadUpRightTime = 0;
-                kpadUpRightAccell = 0.5F;
+                kpadUpRightAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -737,10 +737,10 @@ namespace ColorBallXna
 
                 kpadUpRightAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpRightAccell < 0.5F)
-                    kpadUpRightAccell = 0.5F;
-                else if (kpadUpRightAccell > 3.0F)
-                    kpadUpRightAccell = 3.0F;
+                if (kpadUpRightAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpRightAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpRightAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpRightAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -757,7 +757,7 @@ namespace ColorBallXna
             {
                 kpadUpRight = false;
                 kpadUpRightTime = 0;
-                kpadUpRightAccell = 0.5F;
+                kpadUpRightAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -778,10 +778,10 @@ namespace ColorBallXna
 
                 kpadUpAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpAccell < 0.5F)
-                    kpadUpAccell = 0.5F;
-                else if (kpadUpAccell > 3.0F)
-                    kpadUpAccell = 3.0F;
+                if (kpadUpAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -796,7 +796,7 @@ namespace ColorBallXna
             {
                 kpadUp = false;
                 kpadUpTime = 0;
-                kpadUpAccell = 0.5F;
+                kpadUpAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -817,10 +817,10 @@ namespace ColorBallXna
 
                 kpadUpAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpAccell < 0.5F)
-                    kpadUpAccell = 0.5F;
-                else if (kpadUpAccell > 3.0F)
-                    kpadUpAccell = 3.0F;
+                if (kpadUpAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -835,7 +835,7 @@ namespace ColorBallXna
             {
                 kpadUp = false;
                 kpadUpTime = 0;
-                kpadUpAccell = 0.5F;
+                kpadUpAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -856,10 +856,10 @@ namespace ColorBallXna
 
                 kpadUpLeftAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpLeftAccell < 0.5F)
-                    kpadUpLeftAccell = 0.5F;
-                else if (kpadUpLeftAccell > 3.0F)
-                    kpadUpLeftAccell = 3.0F;
+                if (kpadUpLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -876,7 +876,7 @@ namespace ColorBallXna
             {
                 kpadUpLeft = false;
                 kpadUpLeftTime = 0;
-                kpadUpLeftAccell = 0.5F;
+                kpadUpLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
 
@@ -898,10 +898,10 @@ namespace ColorBallXna
 
                 kpadUpLeftAccell /= GAME_PAD_DIR_ACCELL_MS;
 
-                if (kpadUpLeftAccell < 0.5F)
-                    kpadUpLeftAccell = 0.5F;
-                else if (kpadUpLeftAccell > 3.0F)
-                    kpadUpLeftAccell = 3.0F;
+                if (kpadUpLeftAccell < GAME_PAD_DIR_MIN_ACCELL)
+                    kpadUpLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
+                else if (kpadUpLeftAccell > GAME_PAD_DIR_MAX_ACCELL)
+                    kpadUpLeftAccell = GAME_PAD_DIR_MAX_ACCELL;
 
                 if (p == playerOneIdx)
                 {
@@ -918,7 +918,7 @@ namespace ColorBallXna
             {
                 kpadUpLeft = false;
                 kpadUpLeftTime = 0;
-                kpadUpLeftAccell = 0.5F;
+                kpadUpLeftAccell = GAME_PAD_DIR_MIN_ACCELL;
             }
         }
     }

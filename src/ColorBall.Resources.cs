@@ -1187,10 +1187,10 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            mainMenuQuickGame = new MmgEvent(eventHandler, "Main Menu Quick Game", MAIN_MENU_QUICK_GAME_EVENT_ID, -2, eventHandler, this);
-            mainMenuOnePlayer = new MmgEvent(eventHandler, "Main Menu One Player", MAIN_MENU_ONE_PLAYER_EVENT_ID, -2, eventHandler, this);
-            mainMenuTwoPlayer = new MmgEvent(eventHandler, "Main Menu Two Player", MAIN_MENU_TWO_PLAYER_EVENT_ID, -2, eventHandler, this);
-            mainMenuHelp = new MmgEvent(eventHandler, "Main Menu Help", MAIN_MENU_HELP_EVENT_ID, -2, eventHandler, this);
+            mainMenuQuickGame = new MmgEvent(eventHandler, "Main Menu Quick Game", MAIN_MENU_QUICK_GAME_EVENT_ID, MAIN_MENU_EVENT_CAT_ID, eventHandler, this);
+            mainMenuOnePlayer = new MmgEvent(eventHandler, "Main Menu One Player", MAIN_MENU_ONE_PLAYER_EVENT_ID, MAIN_MENU_EVENT_CAT_ID, eventHandler, this);
+            mainMenuTwoPlayer = new MmgEvent(eventHandler, "Main Menu Two Player", MAIN_MENU_TWO_PLAYER_EVENT_ID, MAIN_MENU_EVENT_CAT_ID, eventHandler, this);
+            mainMenuHelp = new MmgEvent(eventHandler, "Main Menu Help", MAIN_MENU_HELP_EVENT_ID, MAIN_MENU_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create HelpScreen
@@ -1218,8 +1218,8 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            helpScreenRight = new MmgEvent(eventHandler, "Help Menu Right", HELP_SCREEN_RIGHT_EVENT_ID, -3, eventHandler, this);
-            helpScreenLeft = new MmgEvent(eventHandler, "Help Menu Left", HELP_SCREEN_LEFT_EVENT_ID, -3, eventHandler, this);
+            helpScreenRight = new MmgEvent(eventHandler, "Help Menu Right", HELP_SCREEN_RIGHT_EVENT_ID, HELP_SCREEN_EVENT_CAT_ID, eventHandler, this);
+            helpScreenLeft = new MmgEvent(eventHandler, "Help Menu Left", HELP_SCREEN_LEFT_EVENT_ID, HELP_SCREEN_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create TwoPlayerSelScreen
@@ -1242,8 +1242,8 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            fiveMinGame = new MmgEvent(eventHandler, "Two Player 5 Min Game", TWO_PLAYER_5_MINUTE_EVENT_ID, -4, eventHandler, this);
-            tenMinGame = new MmgEvent(eventHandler, "Two Player 10 Min Game", TWO_PLAYER_10_MINUTE_EVENT_ID, -4, eventHandler, this);
+            fiveMinGame = new MmgEvent(eventHandler, "Two Player 5 Min Game", TWO_PLAYER_5_MINUTE_EVENT_ID, TWO_PLAYER_EVENT_CAT_ID, eventHandler, this);
+            tenMinGame = new MmgEvent(eventHandler, "Two Player 10 Min Game", TWO_PLAYER_10_MINUTE_EVENT_ID, TWO_PLAYER_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create GameDetailsScreen
@@ -1265,9 +1265,9 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            startLevel = new MmgEvent(eventHandler, "Start Level", GAME_DETAILS_START_EVENT_ID, -5, eventHandler, this);
-            gameDetailsScreenLeft = new MmgEvent(eventHandler, "Start Level Left", GAME_DETAILS_LEFT_EVENT_ID, -5, eventHandler, this);
-            gameDetailsScreenRight = new MmgEvent(eventHandler, "Start Level Right", GAME_DETAILS_RIGHT_EVENT_ID, -5, eventHandler, this);
+            startLevel = new MmgEvent(eventHandler, "Start Level", GAME_DETAILS_START_EVENT_ID, GAME_DETAILS_EVENT_CAT_ID, eventHandler, this);
+            gameDetailsScreenLeft = new MmgEvent(eventHandler, "Start Level Left", GAME_DETAILS_LEFT_EVENT_ID, GAME_DETAILS_EVENT_CAT_ID, eventHandler, this);
+            gameDetailsScreenRight = new MmgEvent(eventHandler, "Start Level Right", GAME_DETAILS_RIGHT_EVENT_ID, GAME_DETAILS_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create GamePlayScreen
@@ -1289,7 +1289,7 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            startGame = new MmgEvent(eventHandler, "Start Game", GAME_START_EVENT_ID, -6, eventHandler, this);
+            startGame = new MmgEvent(eventHandler, "Start Game", GAME_START_EVENT_ID, GAME_START_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create GameOverScreen
@@ -1311,8 +1311,8 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            clearLevels = new MmgEvent(eventHandler, "Clear Levels", GAME_OVER_CLEAR_EVENT_ID, -7, eventHandler, this);
-            gameOverShow = new MmgEvent(eventHandler, "Game Over Show", GAME_OVER_SHOW_EVENT_ID, -7, eventHandler, this);
+            clearLevels = new MmgEvent(eventHandler, "Clear Levels", GAME_OVER_CLEAR_EVENT_ID, GAME_OVER_EVENT_CAT_ID, eventHandler, this);
+            gameOverShow = new MmgEvent(eventHandler, "Game Over Show", GAME_OVER_SHOW_EVENT_ID, GAME_OVER_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create AreYouSureScreen
@@ -1334,8 +1334,8 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            areYouSureYes = new MmgEvent(eventHandler, "Are You Sure Yes", ARE_YOU_SURE_YES_EVENT_ID, -8, eventHandler, this);
-            areYouSureNo = new MmgEvent(eventHandler, "Are You Sure No", ARE_YOU_SURE_NO_EVENT_ID, -8, eventHandler, this);
+            areYouSureYes = new MmgEvent(eventHandler, "Are You Sure Yes", ARE_YOU_SURE_YES_EVENT_ID, ARE_YOU_SURE_EVENT_CAT_ID, eventHandler, this);
+            areYouSureNo = new MmgEvent(eventHandler, "Are You Sure No", ARE_YOU_SURE_NO_EVENT_ID, ARE_YOU_SURE_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create AreYouSureScreenEG
@@ -1378,8 +1378,8 @@ namespace ColorBallXna
             #endregion
             #region Create Events
 
-            onePlayerWinReplay = new MmgEvent(eventHandler, "One Player Win Replay", ONE_PLAYER_WIN_REPLAY_EVENT_ID, -9, eventHandler, this);
-            onePlayerWinShow = new MmgEvent(eventHandler, "One Player Win Show", ONE_PLAYER_WIN_SHOW_EVENT_ID, -9, eventHandler, this);
+            onePlayerWinReplay = new MmgEvent(eventHandler, "One Player Win Replay", ONE_PLAYER_WIN_REPLAY_EVENT_ID, ONE_PLAYER_WIN_EVENT_CAT_ID, eventHandler, this);
+            onePlayerWinShow = new MmgEvent(eventHandler, "One Player Win Show", ONE_PLAYER_WIN_SHOW_EVENT_ID, ONE_PLAYER_WIN_EVENT_CAT_ID, eventHandler, this);
 
             #endregion
             #region Create TwoPlayerWinScreen
