@@ -25,7 +25,7 @@ namespace ColorBallXna
                 rightButtonP2 = false;
                 // Walks the balls oldest first. The first ball under the cursor wins: a free ball is
                 // frozen, and player two's own frozen ball is split.
-                for (gpui = 0; gpui < (Int32)activeBallsArray.Count; gpui++)
+                for (gpui = 0; gpui < activeBallsArray.Count; gpui++)
                 {
                     gpuiBall = (Ball)activeBallsArray[gpui];
                     // ball is not selected and not frozen
@@ -206,7 +206,6 @@ namespace ColorBallXna
                     leftBallP1.ballSpeedMod = BALL_THROW_SPEED_MOD;
                     leftBallP1.thrownBy = this.playerOneIdx;
                 }
-                leftBallP1 = new Ball();
                 leftBallP1 = null;
             }
             catch (Exception) { }
@@ -252,7 +251,6 @@ namespace ColorBallXna
                     leftBallP2.ballSpeedMod = BALL_THROW_SPEED_MOD;
                     leftBallP2.thrownBy = this.playerTwoIdx;
                 }
-                leftBallP2 = new Ball();
                 leftBallP2 = null;
             }
             catch (Exception) { }

@@ -83,9 +83,9 @@ namespace ColorBallXna
                     MmgHelper.LeftHorAndBot(arrowLeftDis);
                     arrowLeftDis.GetPosition().SetX(0);
                     MmgHelper.RightHorAndBot(arrowRight);
-                    arrowRight.GetPosition().SetX(WIN_WIDTH - (int)arrowRight.GetWidth());
+                    arrowRight.GetPosition().SetX(WIN_WIDTH - arrowRight.GetWidth());
                     MmgHelper.RightHorAndBot(arrowRightDis);
-                    arrowRightDis.GetPosition().SetX(WIN_WIDTH - (int)arrowRightDis.GetWidth());
+                    arrowRightDis.GetPosition().SetX(WIN_WIDTH - arrowRightDis.GetWidth());
                 }
             }
             else
@@ -321,8 +321,8 @@ namespace ColorBallXna
             {
                 // Scale is h / HEIGHT. For example, HEIGHT 768 and a title-safe height of 576 give
                 // 1 - 192/768 = 0.75 on both axes.
-                globalScale.SetX(1.0f - (float)((HEIGHT - h) / (float)HEIGHT));
-                globalScale.SetY(1.0f - (float)((HEIGHT - h) / (float)HEIGHT));
+                globalScale.SetX(1.0f - (HEIGHT - h) / (float)HEIGHT);
+                globalScale.SetY(1.0f - (HEIGHT - h) / (float)HEIGHT);
 
                 // WIDTH and HEIGHT are recomputed from the 1024x768 base after the scale changes.
                 WIDTH = ScaleValue(1024);
@@ -336,8 +336,8 @@ namespace ColorBallXna
             {
                 // The scale shrinks by the share of the game width that does not fit. For example,
                 // a 900-wide window and WIDTH 1024 give 1 * (1 - 124/1024) = 0.879 on both axes.
-                globalScale.SetX(globalScale.GetXFloat() * (1.0f - (float)((WIDTH - w) / (float)WIDTH)));
-                globalScale.SetY(globalScale.GetYFloat() * (1.0f - (float)((WIDTH - w) / (float)WIDTH)));
+                globalScale.SetX(globalScale.GetXFloat() * (1.0f - (WIDTH - w) / (float)WIDTH));
+                globalScale.SetY(globalScale.GetYFloat() * (1.0f - (WIDTH - w) / (float)WIDTH));
 
                 WIDTH = ScaleValue(1024);
                 HEIGHT = ScaleValue(768);

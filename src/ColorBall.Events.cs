@@ -398,9 +398,8 @@ namespace ColorBallXna {
             if (write) {
                 DataStore.SaveData(this.savedLevel, tb, this.currentLevel);
             }
-            MmgDebug.wr(("SetSavedLevel: " 
-                            + (this.savedLevel + (", " + (tb + ""))))
-                        .ToString());
+            MmgDebug.wr("SetSavedLevel: " 
+                            + (this.savedLevel + (", " + (tb + ""))));
         }
         
         private void LoadSavedLevel() {

@@ -489,7 +489,7 @@ namespace ColorBallXna
                             gpuiBall.ballFreezeCurrentTime = DateTime.Now.Ticks;
                             // Ticks are 100 ns each, so dividing by 10000 gives milliseconds and
                             // by 1000 more gives seconds. Example: 25,000,000 ticks is 2.5 s.
-                            gpuiBall.ballFreezeTime = (float)(((gpuiBall.ballFreezeCurrentTime - gpuiBall.ballFreezeStartTime) / 10000f) / 1000f);
+                            gpuiBall.ballFreezeTime = ((gpuiBall.ballFreezeCurrentTime - gpuiBall.ballFreezeStartTime) / 10000f) / 1000f;
 
                             if (gpuiBall.ballFreezeTime >= 4)
                             {
@@ -541,20 +541,20 @@ namespace ColorBallXna
                                 bfNegY = cbh.GenRandom(0, 1);
                                 if (bfNegX == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX + bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX + bfDiffX);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX - bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX - bfDiffX);
                                 }
 
                                 if (bfNegY == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY + bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY + bfDiffY);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY - bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY - bfDiffY);
                                 }
 
                             }
@@ -567,20 +567,20 @@ namespace ColorBallXna
                                 bfNegY = cbh.GenRandom(0, 1);
                                 if (bfNegX == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX + bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX + bfDiffX);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX - bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX - bfDiffX);
                                 }
 
                                 if (bfNegY == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY + bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY + bfDiffY);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY - bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY - bfDiffY);
                                 }
 
                             }
@@ -593,20 +593,20 @@ namespace ColorBallXna
                                 bfNegY = cbh.GenRandom(0, 1);
                                 if (bfNegX == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX + bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX + bfDiffX);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetX((double)gpuiBall.ballFreezeX - bfDiffX);
+                                    gpuiBall.ballImg.GetPosition().SetX(gpuiBall.ballFreezeX - bfDiffX);
                                 }
 
                                 if (bfNegY == 0)
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY + bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY + bfDiffY);
                                 }
                                 else
                                 {
-                                    gpuiBall.ballImg.GetPosition().SetY((double)gpuiBall.ballFreezeY - bfDiffY);
+                                    gpuiBall.ballImg.GetPosition().SetY(gpuiBall.ballFreezeY - bfDiffY);
                                 }
                             }
                         }
@@ -738,7 +738,7 @@ namespace ColorBallXna
                             // matching point on a circle around the field center. Its direction is
                             // the rotation angle converted to degrees and negated, to match the
                             // upward-positive angle convention.
-                            gpuiBall.ballImg.GetOrigin().SetX((float)(gpuiBall.ballImg.GetOrigin().GetXFloat() - newBallDistPerSec));
+                            gpuiBall.ballImg.GetOrigin().SetX(gpuiBall.ballImg.GetOrigin().GetXFloat() - newBallDistPerSec);
                             nbTranX = Math.Abs(BALL_HALF_WIDTH - gpuiBall.ballImg.GetOrigin().GetX());
                             if (nbTranX >= NEW_BALL_DIST + BALL_HALF_WIDTH)
                             {

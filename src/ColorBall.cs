@@ -876,16 +876,16 @@ namespace ColorBallXna
             {
                 if (DIM_480P)
                 {
-                    return f * ((float)globalScale.GetXFloat() * 1.15F);
+                    return f * (globalScale.GetXFloat() * 1.15F);
                 }
                 else
                 {
-                    return f * ((float)globalScale.GetXFloat() * 1.325F);
+                    return f * (globalScale.GetXFloat() * 1.325F);
                 }
             }
             else
             {
-                return f * (float)globalScale.GetXFloat();
+                return f * globalScale.GetXFloat();
             }
 
         }
@@ -900,16 +900,16 @@ namespace ColorBallXna
             {
                 if (DIM_480P)
                 {
-                    return d * ((float)globalScale.GetXFloat() * 1.15F);
+                    return d * (globalScale.GetXFloat() * 1.15F);
                 }
                 else
                 {
-                    return d * ((float)globalScale.GetXFloat() * 1.325F);
+                    return d * (globalScale.GetXFloat() * 1.325F);
                 }
             }
             else
             {
-                return d * (float)globalScale.GetXFloat();
+                return d * globalScale.GetXFloat();
             }
 
         }
@@ -925,16 +925,16 @@ namespace ColorBallXna
             {
                 if (DIM_480P)
                 {
-                    return (int)((float)i * ((float)globalScale.GetXFloat() * 1.15F));
+                    return (int)(i * (globalScale.GetXFloat() * 1.15F));
                 }
                 else
                 {
-                    return (int)((float)i * ((float)globalScale.GetXFloat() * 1.325F));
+                    return (int)(i * (globalScale.GetXFloat() * 1.325F));
                 }
             }
             else
             {
-                return (int)((float)i * (float)globalScale.GetXFloat());
+                return (int)(i * globalScale.GetXFloat());
             }
 
         }
