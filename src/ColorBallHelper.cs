@@ -31,9 +31,6 @@ namespace ColorBallXna {
         /// </summary>
         public Random rand = new Random( (int) System.DateTime.Now.Ticks );// Handles the random process of the game
 
-        private int util_tmp = 0;							// Used by the color random generator to get an index from the array of BallColors
-        private BallColor util_val = BallColor.none;		// Used by the color random generator to temporarily store the current BallColor generated
-
         public ColorBallHelper() {
             p[ 0 ] = BallColor.red;
             p[ 1 ] = BallColor.blue;
@@ -237,19 +234,13 @@ namespace ColorBallXna {
         /// </summary>
         public BallColor GenRandomBallColor( BallType type ) {
             if ( type == BallType.primary ) {
-                util_tmp = GenRandom( 0, p.Length - 1 );
-                util_val = p[ util_tmp ];
-                return util_val;
+                return p[ GenRandom( 0, p.Length - 1 ) ];
             }
             else if ( type == BallType.secondary ) {
-                util_tmp = GenRandom( 0, s.Length - 1 );
-                util_val = s[ util_tmp ];
-                return util_val;
+                return s[ GenRandom( 0, s.Length - 1 ) ];
             }
             else if ( type == BallType.both ) {
-                util_tmp = GenRandom( 0, b.Length - 1 );
-                util_val = b[ util_tmp ];
-                return util_val;
+                return b[ GenRandom( 0, b.Length - 1 ) ];
             }
             else {
                 return BallColor.none;

@@ -114,7 +114,6 @@ namespace ColorBallXna {
         /// three zeros, and a short file gives -1 for each missing byte.
         /// </summary>
         private static int[] DoLoadGame( StorageDevice device ) {
-            int[] loadData;
             try {
                 // Open a storage container.
                 IAsyncResult result =
@@ -134,30 +133,24 @@ namespace ColorBallXna {
                 if ( !container.FileExists( filename ) ) {
                     // If not, dispose of the container and return
                     container.Dispose();
-                    loadData = new int[ 3 ];
-                    return loadData;
+                    return new int[ 3 ];
                 }
 
                 // Open the file.
                 using Stream stream = container.OpenFile( filename, FileMode.Open );
 
-                int saveLevelDigit = stream.ReadByte();
-                int saveLevelTens = stream.ReadByte();
-                int saveLevelHundreds = stream.ReadByte();
+                int savedLevel = stream.ReadByte();
+                int tripleBall = stream.ReadByte();
+                int currentLevel = stream.ReadByte();
 
                 stream.Close();
 
                 // Dispose the container.
                 container.Dispose();
-                loadData = new int[ 3 ];
-                loadData[ 0 ] = saveLevelDigit;
-                loadData[ 1 ] = saveLevelTens;
-                loadData[ 2 ] = saveLevelHundreds;
-                return loadData;
+                return new int[] { savedLevel, tripleBall, currentLevel };
             }
             catch ( GamerPrivilegeException ) {
-                loadData = new int[ 3 ];
-                return loadData;
+                return new int[ 3 ];
             }
         }
 
@@ -191,10 +184,10 @@ namespace ColorBallXna {
 
             stream.WriteByte( (byte) lv );
             if ( tb ) {
-                stream.WriteByte( (byte) 1 );
+                stream.WriteByte( 1 );
             }
             else {
-                stream.WriteByte( (byte) 0 );
+                stream.WriteByte( 0 );
             }
             stream.WriteByte( (byte) clv );
 
