@@ -436,8 +436,6 @@ namespace ColorBallXna
             MmgBmp ballEtc = null;
 
             //bottom right corner
-            ball = null;
-            ballEtc = null;
             // Corner balls are shown only for a coloured goal. A plain goal, meaning off or
             // unmatched, gets no markers.
             if (bottomGoal != plainGoalBottom)

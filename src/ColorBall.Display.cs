@@ -174,9 +174,8 @@ namespace ColorBallXna
                 // 300,000,000 ticks before now.
                 gameStartTime = currentTime - ((gameLiveTime - gameLeftTime) * 10000000);
                 // Dividing by 10,000 turns ticks into milliseconds and dividing by 1,000 turns
-                // those into seconds. Both are long divisions, so the result is already whole
-                // seconds before Math.Floor runs.
-                gameTotalTime = (long)Math.Floor((double)((currentTime - gameStartTime) / 10000 / 1000));
+                // those into seconds. Both are long divisions, so the result is whole seconds.
+                gameTotalTime = (currentTime - gameStartTime) / 10000 / 1000;
                 // The per-second counters restart so that the paused interval is not counted as
                 // one long frame or second.
                 secondHasPassed = false;

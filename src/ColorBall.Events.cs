@@ -419,9 +419,9 @@ namespace ColorBallXna {
         /// means unlocked, any other value locked) and current level. A null record resets all
         /// three.
         /// </summary>
-        public void ProcessSavedLevel(int[] i) {
-            if ((i != null)) {
-                this.savedLevel = i[0];
+        public void ProcessSavedLevel(int[] saveData) {
+            if ((saveData != null)) {
+                this.savedLevel = saveData[0];
                 // The unlocked level is clamped into 0..levels.Length-1, and the current level
                 // then into 0..savedLevel, so the one-player selection always starts on an
                 // unlocked level.
@@ -433,13 +433,13 @@ namespace ColorBallXna {
                         this.savedLevel = (this.gl.levels.Length - 1);
                     }
                 }
-                if ((i[1] == 1)) {
+                if ((saveData[1] == 1)) {
                     this.tripleBallUnlocked = true;
                 }
                 else {
                     this.tripleBallUnlocked = false;
                 }
-                this.currentLevel = i[2];
+                this.currentLevel = saveData[2];
                 if ((this.currentLevel < 0)) {
                     this.currentLevel = 0;
                 }

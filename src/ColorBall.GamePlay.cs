@@ -683,7 +683,7 @@ namespace ColorBallXna
                     currentTime = DateTime.Now.Ticks;
                     // Whole seconds elapsed since gameStartTime; the integer divisions already
                     // drop the fraction.
-                    gameTotalTime = (Int64)(Math.Floor((double)((currentTime - gameStartTime) / 10000L / 1000L)));
+                    gameTotalTime = (currentTime - gameStartTime) / 10000L / 1000L;
                     if (gameTotalTime - gameTotalTimeLast >= 1)
                     {
                         gameTotalTimeLast = gameTotalTime;

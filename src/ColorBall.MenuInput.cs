@@ -1287,9 +1287,7 @@ namespace ColorBallXna
 
                     {
 
-                        KeyboardState keyState2 = Keyboard.GetState();
-
-                        if (keyState2.IsKeyUp(Keys.Space) == true)
+                        if (Keyboard.GetState().IsKeyUp(Keys.Space) == true)
 
                         {
 

@@ -369,8 +369,9 @@ namespace ColorBallXna
             // Sticks have no hold timer. Speed follows only how far the stick is pushed.
             if (p == playerOneIdx)
             {
-                // The stick's X in -1 to 1 is scaled by twice GAME_PAD_DIR_MOVE and by
-                // GAME_PAD_DAMPENING, then cut to an int, so very small deflections move nothing.
+                // The stick's X in -1 to 1 is scaled by GAME_PAD_STICK_MAX_ACCELL times
+                // GAME_PAD_DIR_MOVE and by GAME_PAD_DAMPENING, then cut to an int, so very small
+                // deflections move nothing.
                 cursorP1X +=
                  (int)(GAME_PAD_STICK_MAX_ACCELL * GAME_PAD_DIR_MOVE * 
                     Microsoft.Xna.Framework.Input.GamePad.GetState(p).ThumbSticks.Left.X * GAME_PAD_DAMPENING);
