@@ -185,8 +185,7 @@ namespace ColorBallXna
             loadingScreen.AddObj(loadingBarGreenFill);
             loadingScreen.AddObj(loadingBarGreen);
 
-            SoundEffect s = null;
-            s = Content.Load<SoundEffect>("Sounds\\mmg2");
+            SoundEffect s = Content.Load<SoundEffect>("Sounds\\mmg2");
             splashSound = new MmgSound(s);
             resourceLoaded.Fire();
             
@@ -236,11 +235,8 @@ namespace ColorBallXna
 
             startScreen.SetMmgUpdateHandler(StartScreenUpdate);
 
-            // WIN_WIDTH / 2 is worked out before the cast to double, so any remainder is dropped
-            // first if WIN_WIDTH is an integer type.
-            double xx = WIN_WIDTH / 2;
-            double yy = WIN_HEIGHT / 2;
-            startScreenTxt.SetPosition(new MmgVector2(xx, yy));
+            // WIN_WIDTH / 2 is an integer division, so any remainder is dropped.
+            startScreenTxt.SetPosition(new MmgVector2(WIN_WIDTH / 2, WIN_HEIGHT / 2));
             startScreenHeader.GetPosition().SetY(GAME_TOP + ScaleValue(30));
             MmgHelper.CenterHor(startScreenHeader);
 

@@ -205,9 +205,9 @@ namespace ColorBallXna
             y = startY + yin + yinc;
             f = new MmgFont(arialBold, s, new MmgVector2(x, y), MmgColor.GetWhite());
             gameDetailsScreen.AddObj(f);
-            // The time shown is the level's levelTime plus 10 seconds. For example, a levelTime of
-            // 60 is shown as "70s".
-            s = (gl.levels[currentLevel].levelTime + 10) + "s";
+            // The time shown is the level's levelTime plus TIME_HANDICAP. For example, a levelTime
+            // of 60 is shown as "70s".
+            s = (gl.levels[currentLevel].levelTime + TIME_HANDICAP) + "s";
             x = startX + xin + ScaleValue(355);
             y = startY + yin + yinc;
             f = new MmgFont(arialRegular, s, new MmgVector2(x, y), MmgColor.GetWhite());
