@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 9: Escape on the keyboard, B or Back on a controller step back as BackupState says.</summary>
+    /// <summary>Escape on the keyboard, B or Back on a controller step back as BackupState says.</summary>
     public class BackTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 7: F1 to F4 switch the controls, and play follows them.</summary>
+    /// <summary>F1 to F4 switch the controls, and play follows them.</summary>
     public class ControlsTests
     {
         /// <summary>

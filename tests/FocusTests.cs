@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 10: a window that loses focus pauses a running game.</summary>
+    /// <summary>A window that loses focus pauses a running game.</summary>
     public class FocusTests
     {
         [Fact]

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 2: the help pages, stepped with the arrows, and back to the menu.</summary>
+    /// <summary>The help pages, stepped with the arrows, and back to the menu.</summary>
     public class HelpTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 6: the in-game HUD buttons.</summary>
+    /// <summary>The in-game HUD buttons.</summary>
     public class HudTests
     {
         [Fact]

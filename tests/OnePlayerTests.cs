@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 3: a one-player level, from its details screen to play and its end.</summary>
+    /// <summary>A one-player level, from its details screen to play and its end.</summary>
     public class OnePlayerTests
     {
         [Fact]

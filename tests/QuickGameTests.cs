@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 4: a quick game on a random level.</summary>
+    /// <summary>A quick game on a random level.</summary>
     public class QuickGameTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 8, with job 3's level target: progress is saved and loads on the next start.</summary>
+    /// <summary>Progress, won through a level's goal target, is saved and loads on the next start.</summary>
     public class SaveTests
     {
         [Fact]

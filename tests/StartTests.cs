@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 1: splash, loading bar, start screen, sign-in and the main menu.</summary>
+    /// <summary>Splash, loading bar, start screen, sign-in and the main menu.</summary>
     public class StartTests
     {
         [Fact]

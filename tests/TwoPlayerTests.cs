@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ColorBallXna.Tests
 {
-    /// <summary>Job 5: the two-player game.</summary>
+    /// <summary>The two-player game.</summary>
     public class TwoPlayerTests
     {
         [Fact]
